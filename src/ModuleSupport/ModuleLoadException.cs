@@ -1,0 +1,27 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace ModuleSupport
+{
+	[Serializable]
+	internal class ModuleLoadException : Exception
+	{
+		/// <summary>
+		/// Text put in front of the message when cleanup fails after a load error has already
+		/// happened.
+		/// </summary>
+		public const string Nested = "A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n";
+
+		protected ModuleLoadException(SerializationInfo info, StreamingContext context) : base (info, context)
+		{
+		}
+
+		public ModuleLoadException(string message, Exception innerException) : base(message, innerException)
+		{
+		}
+
+		public ModuleLoadException(string message) : base(message)
+		{
+		}
+	}
+}

@@ -1,0 +1,936 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Drawing.Imaging;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+
+namespace SView5
+{
+    /// <summary>
+    /// Paint dialog that stamps round or square marks on a preview of an image buffer and writes
+    /// each change back into that buffer.
+    /// </summary>
+    public class DialogPaint : Form
+    {
+        private ComboBox comboFigure;
+
+        private NumericUpDown numericWidth;
+
+        private Label labelWidth;
+
+        private Label label6;
+
+        private NumericUpDown numericPenWidth;
+
+        private CheckBox checkSolid;
+
+        private Label label5;
+
+        private NumericUpDown numericOpacity;
+
+        private Button button1;
+
+        private Label label4;
+
+        private NumericUpDown numericYPos;
+
+        private NumericUpDown numericXPos;
+
+        private Label label3;
+
+        private PictureBox pictureBoxPreview;
+
+        private Label label1;
+
+        private Button buttonColor;
+
+        private Button buttonOK;
+
+        private ColorDialog colorDialog;
+
+        private Label label2;
+
+        private unsafe SV_GfxBuffer* _gfxb;
+
+        private int _r;
+
+        private int _g;
+
+        private int _b;
+
+        private int _a;
+
+        private int _xpos;
+
+        private int _ypos;
+
+        private int _width;
+
+        /// <summary>
+        /// 1 while a mouse button is held on the preview.
+        /// </summary>
+        private int _down;
+
+        /// <summary>
+        /// 1 while the preview is rebuilt without stamping a mark.
+        /// </summary>
+        private int _nodraw;
+
+        /// <summary>
+        /// 1 while the control values are set from code, so their handlers only store values.
+        /// </summary>
+        private int _norefresh;
+
+        private int _solid;
+
+        private int _pensize;
+
+        private Graphics _gr;
+
+        /// <summary>
+        /// Set to 1 by Cancel and 0 by OK. Closing any other way leaves it unchanged.
+        /// </summary>
+        public int _undo;
+
+        private Container components;
+
+        public DialogPaint()
+        {
+            this.InitializeComponent();
+        }
+
+        public unsafe int ShowDialogP(SV_GfxBuffer* gfxb)
+        {
+            int num = 1;
+            // Keeps the ValueChanged and CheckedChanged handlers from applying or redrawing while
+            // the controls are loaded from the fields below.
+            this._norefresh = 1;
+            this._gfxb = gfxb;
+            this._r = 0;
+            this._g = 0;
+            this._b = 0;
+            this._a = 255;
+            this._down = 0;
+            this._xpos = 0;
+            this._ypos = 0;
+            // The default mark is 5% of the image height, so 30 pixels for a 600-pixel-high image.
+            this._width = gfxb->Height * 5 / 100;
+            this._solid = 1;
+            this._pensize = gfxb->Height / 100;
+            // The designer leaves Maximum at 0, so it must be raised before Value is set, or
+            // assigning a nonzero pen size would throw. For a 600-pixel-high image the limit is
+            // 300 and the starting pen size is 6.
+            this.numericPenWidth.Maximum = (decimal)(gfxb->Height * 50 / 100);
+            this.numericPenWidth.Value = (decimal)this._pensize;
+            // Minimum is set after Value. When the image is under 100 pixels high, Value is first
+            // set to 0, and raising Minimum to 1 pulls it up to 1. The ValueChanged handler stores
+            // that 1 in _pensize even while refresh is suppressed.
+            this.numericPenWidth.Minimum = (decimal)num;
+            this.numericWidth.Value = (decimal)this._width;
+            this.numericXPos.Value = (decimal)this._xpos;
+            this.numericYPos.Value = (decimal)this._ypos;
+            this.numericOpacity.Value = (decimal)this._a;
+            this.UpdateChecked();
+            this._norefresh = 0;
+            // The first apply and preview only show the buffer. No mark is stamped until the user
+            // changes something.
+            this._nodraw = 1;
+            this.comboFigure_SelectedIndexChanged(null, null);
+            this.UpdateButtonColor();
+            this.UpdatePreview();
+            this._nodraw = 0;
+            // The return value is always 0. Callers read _undo to learn whether OK or Cancel
+            // closed the dialog.
+            base.ShowDialog();
+            return 0;
+        }
+
+        private void InitializeComponent()
+        {
+            this.comboFigure = new ComboBox();
+            this.numericWidth = new NumericUpDown();
+            this.labelWidth = new Label();
+            this.label6 = new Label();
+            this.numericPenWidth = new NumericUpDown();
+            this.checkSolid = new CheckBox();
+            this.label5 = new Label();
+            this.numericOpacity = new NumericUpDown();
+            this.button1 = new Button();
+            this.label4 = new Label();
+            this.numericYPos = new NumericUpDown();
+            this.numericXPos = new NumericUpDown();
+            this.label3 = new Label();
+            this.pictureBoxPreview = new PictureBox();
+            this.label1 = new Label();
+            this.buttonColor = new Button();
+            this.colorDialog = new ColorDialog();
+            this.label2 = new Label();
+            this.buttonOK = new Button();
+            this.numericWidth.BeginInit();
+            this.numericPenWidth.BeginInit();
+            this.numericOpacity.BeginInit();
+            this.numericYPos.BeginInit();
+            this.numericXPos.BeginInit();
+            ((ISupportInitialize)this.pictureBoxPreview).BeginInit();
+            base.SuspendLayout();
+            this.comboFigure.FormattingEnabled = true;
+            this.comboFigure.Items.AddRange(new object[]
+            {
+                "Round Brush",
+                "Square Brush"
+            });
+            this.comboFigure.Location = new Point(545, 81);
+            this.comboFigure.Name = "comboFigure";
+            this.comboFigure.Size = new Size(131, 21);
+            this.comboFigure.TabIndex = 656;
+            this.comboFigure.Text = "Round Brush";
+            this.comboFigure.SelectedIndexChanged += this.comboFigure_SelectedIndexChanged;
+            this.numericWidth.Location = new Point(545, 113);
+            this.numericWidth.Maximum = new decimal(new int[]
+            {
+                65535,
+                0,
+                0,
+                0
+            });
+            this.numericWidth.Name = "numericWidth";
+            this.numericWidth.Size = new Size(52, 20);
+            this.numericWidth.TabIndex = 654;
+            this.numericWidth.ValueChanged += this.numericXY_ValueChanged;
+            this.labelWidth.AutoSize = true;
+            this.labelWidth.Location = new Point(600, 115);
+            this.labelWidth.Name = "labelWidth";
+            this.labelWidth.Size = new Size(48, 13);
+            this.labelWidth.TabIndex = 652;
+            this.labelWidth.Text = "Brush px";
+            this.label6.AutoSize = true;
+            this.label6.Location = new Point(672, 144);
+            this.label6.Name = "label6";
+            this.label6.Size = new Size(52, 13);
+            this.label6.TabIndex = 651;
+            this.label6.Text = "Border px";
+            this.numericPenWidth.Enabled = false;
+            this.numericPenWidth.Location = new Point(614, 140);
+            this.numericPenWidth.Maximum = new decimal(new int[]
+            {
+                0,
+                0,
+                0,
+                0
+            });
+            this.numericPenWidth.Name = "numericPenWidth";
+            this.numericPenWidth.Size = new Size(52, 20);
+            this.numericPenWidth.TabIndex = 650;
+            this.numericPenWidth.ValueChanged += this.numericPenWidth_ValueChanged;
+            this.checkSolid.AutoSize = true;
+            this.checkSolid.Checked = true;
+            this.checkSolid.CheckState = CheckState.Checked;
+            this.checkSolid.Location = new Point(545, 143);
+            this.checkSolid.Name = "checkSolid";
+            this.checkSolid.Size = new Size(49, 17);
+            this.checkSolid.TabIndex = 649;
+            this.checkSolid.Text = "Solid";
+            this.checkSolid.UseVisualStyleBackColor = true;
+            this.checkSolid.CheckedChanged += this.buttonFontStyleCheck_Click;
+            this.label5.AutoSize = true;
+            this.label5.Location = new Point(603, 197);
+            this.label5.Name = "label5";
+            this.label5.Size = new Size(43, 13);
+            this.label5.TabIndex = 648;
+            this.label5.Text = "Opacity";
+            this.numericOpacity.Location = new Point(545, 195);
+            this.numericOpacity.Maximum = new decimal(new int[]
+            {
+                255,
+                0,
+                0,
+                0
+            });
+            this.numericOpacity.Name = "numericOpacity";
+            this.numericOpacity.Size = new Size(52, 20);
+            this.numericOpacity.TabIndex = 647;
+            this.numericOpacity.Value = new decimal(new int[]
+            {
+                255,
+                0,
+                0,
+                0
+            });
+            this.numericOpacity.Click += this.numericOpacity_ValueChanged;
+            this.button1.Location = new Point(545, 414);
+            this.button1.Name = "button1";
+            this.button1.Size = new Size(74, 23);
+            this.button1.TabIndex = 646;
+            this.button1.Text = "OK";
+            this.button1.UseVisualStyleBackColor = true;
+            this.button1.Click += this.buttonOK_Click;
+            this.label4.AutoSize = true;
+            this.label4.ForeColor = SystemColors.ActiveCaption;
+            this.label4.Location = new Point(542, 7);
+            this.label4.Name = "label4";
+            this.label4.Size = new Size(183, 13);
+            this.label4.TabIndex = 645;
+            this.label4.Text = "<- click & hold (or double-click) to draw";
+            this.numericYPos.Location = new Point(545, 49);
+            this.numericYPos.Maximum = new decimal(new int[]
+            {
+                65535,
+                0,
+                0,
+                0
+            });
+            this.numericYPos.Name = "numericYPos";
+            this.numericYPos.Size = new Size(52, 20);
+            this.numericYPos.TabIndex = 644;
+            this.numericYPos.ValueChanged += this.numericYPos_ValueChanged;
+            this.numericXPos.Location = new Point(545, 30);
+            this.numericXPos.Maximum = new decimal(new int[]
+            {
+                65535,
+                0,
+                0,
+                0
+            });
+            this.numericXPos.Name = "numericXPos";
+            this.numericXPos.Size = new Size(52, 20);
+            this.numericXPos.TabIndex = 643;
+            this.numericXPos.ValueChanged += this.numericXPos_ValueChanged;
+            this.label3.AutoSize = true;
+            this.label3.Location = new Point(603, 52);
+            this.label3.Name = "label3";
+            this.label3.Size = new Size(54, 13);
+            this.label3.TabIndex = 642;
+            this.label3.Text = "Y Position";
+            this.pictureBoxPreview.BorderStyle = BorderStyle.Fixed3D;
+            this.pictureBoxPreview.Location = new Point(4, 7);
+            this.pictureBoxPreview.Name = "pictureBoxPreview";
+            this.pictureBoxPreview.Size = new Size(535, 430);
+            this.pictureBoxPreview.SizeMode = PictureBoxSizeMode.Zoom;
+            this.pictureBoxPreview.TabIndex = 639;
+            this.pictureBoxPreview.TabStop = false;
+            this.pictureBoxPreview.MouseMove += this.pictureBoxPreview_MouseMove;
+            this.pictureBoxPreview.MouseDoubleClick += this.pictureBoxPreview_MouseDoubleClick;
+            this.pictureBoxPreview.MouseDown += this.pictureBoxPreview_MouseDown;
+            this.pictureBoxPreview.MouseUp += this.pictureBoxPreview_MouseUp;
+            this.label1.AutoSize = true;
+            this.label1.ForeColor = SystemColors.ActiveCaption;
+            this.label1.Location = new Point(574, 171);
+            this.label1.Name = "label1";
+            this.label1.Size = new Size(118, 13);
+            this.label1.TabIndex = 640;
+            this.label1.Text = "<- click to change color";
+            this.buttonColor.BackColor = Color.Black;
+            this.buttonColor.Font = new Font("Microsoft Sans Serif", 6f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            this.buttonColor.Location = new Point(544, 166);
+            this.buttonColor.Name = "buttonColor";
+            this.buttonColor.Size = new Size(25, 25);
+            this.buttonColor.TabIndex = 637;
+            this.buttonColor.TextAlign = ContentAlignment.MiddleRight;
+            this.buttonColor.TextImageRelation = TextImageRelation.TextAboveImage;
+            this.buttonColor.UseVisualStyleBackColor = false;
+            this.buttonColor.Click += this.buttonColor_Click;
+            this.label2.AutoSize = true;
+            this.label2.Location = new Point(603, 32);
+            this.label2.Name = "label2";
+            this.label2.Size = new Size(54, 13);
+            this.label2.TabIndex = 641;
+            this.label2.Text = "X Position";
+            this.buttonOK.Location = new Point(639, 414);
+            this.buttonOK.Name = "buttonOK";
+            this.buttonOK.Size = new Size(74, 23);
+            this.buttonOK.TabIndex = 638;
+            this.buttonOK.Text = "Cancel";
+            this.buttonOK.UseVisualStyleBackColor = true;
+            this.buttonOK.Click += this.buttonCancel_Click;
+            this.AutoScaleDimensions = new SizeF(6f, 13f);
+            this.AutoScaleMode = AutoScaleMode.Font;
+            base.ClientSize = new Size(727, 444);
+            base.Controls.Add(this.comboFigure);
+            base.Controls.Add(this.numericWidth);
+            base.Controls.Add(this.labelWidth);
+            base.Controls.Add(this.label6);
+            base.Controls.Add(this.numericPenWidth);
+            base.Controls.Add(this.checkSolid);
+            base.Controls.Add(this.label5);
+            base.Controls.Add(this.numericOpacity);
+            base.Controls.Add(this.button1);
+            base.Controls.Add(this.label4);
+            base.Controls.Add(this.numericYPos);
+            base.Controls.Add(this.numericXPos);
+            base.Controls.Add(this.label3);
+            base.Controls.Add(this.pictureBoxPreview);
+            base.Controls.Add(this.label1);
+            base.Controls.Add(this.buttonColor);
+            base.Controls.Add(this.label2);
+            base.Controls.Add(this.buttonOK);
+            this.FormBorderStyle = FormBorderStyle.Fixed3D;
+            base.Name = "DialogPaint";
+            this.Text = "Paint";
+            this.numericWidth.EndInit();
+            this.numericPenWidth.EndInit();
+            this.numericOpacity.EndInit();
+            this.numericYPos.EndInit();
+            this.numericXPos.EndInit();
+            ((ISupportInitialize)this.pictureBoxPreview).EndInit();
+            base.ResumeLayout(false);
+            base.PerformLayout();
+        }
+
+        /// <summary>
+        /// Nothing is drawn when there is no buffer, and nothing is stamped when _gr is null.
+        /// </summary>
+        private unsafe void UpdatePreview()
+        {
+            SV_GfxBuffer* gfxBuffer;
+            if (this._gfxb != null)
+            {
+                gfxBuffer = this._gfxb;
+            }
+            else
+            {
+                gfxBuffer = Module1.SV_GetGfxBuffer();
+            }
+            bool flag = gfxBuffer == null;
+            if (!flag)
+            {
+                View view = null;
+                Image imageFromByteArray;
+                // When no button is held, the preview is rebuilt from the buffer and _gr is
+                // pointed at the new image. While dragging, the shown image and the _gr from the
+                // last rebuild are reused, so every move adds a mark to the preview. The buffer
+                // only gets these marks at the next apply.
+                if (this._down == 0)
+                {
+                    view = new View(gfxBuffer, 1);
+                    imageFromByteArray = view._img;
+                    this._gr = Graphics.FromImage(imageFromByteArray);
+                }
+                else
+                {
+                    imageFromByteArray = this.pictureBoxPreview.Image;
+                }
+                Color c = Color.FromArgb(this._a, this._r, this._g, this._b);
+                bool flag2 = this._nodraw == 0;
+                if (flag2)
+                {
+                    int selectedIndex = this.comboFigure.SelectedIndex;
+                    // Only indexes 0 and 1 draw; any other selection stamps nothing.
+                    if (selectedIndex != 0)
+                    {
+                        if (selectedIndex == 1)
+                        {
+                            this.AddRectangle(imageFromByteArray, c, this._solid, this._pensize);
+                        }
+                    }
+                    else
+                    {
+                        this.AddCircle(imageFromByteArray, c, this._solid, this._pensize);
+                    }
+                }
+                bool flag3 = this._down == 0;
+                if (flag3)
+                {
+                    // The new image is drawn first, then swapped into the picture box, and only
+                    // then is the old one disposed, so the box never shows a disposed image.
+                    view.Dispose();
+                    Image image = this.pictureBoxPreview.Image;
+                    this.pictureBoxPreview.Image = imageFromByteArray;
+                    bool flag4 = image != null;
+                    if (flag4)
+                    {
+                        image.Dispose();
+                    }
+                }
+                else
+                {
+                    this.pictureBoxPreview.Image = imageFromByteArray;
+                }
+            }
+        }
+
+        private void UpdateButtonColor()
+        {
+            this.buttonColor.BackgroundImage = null;
+            Color backColor = Color.FromArgb(255, this._r, this._g, this._b);
+            this.buttonColor.BackColor = backColor;
+            // The swatch is always opaque, whatever the opacity. The 1x1 24-bit bitmap stores its
+            // bytes as B, G, R.
+            Bitmap bitmap = new Bitmap(1, 1, PixelFormat.Format24bppRgb);
+            Rectangle rect = new Rectangle(0, 0, bitmap.Width, bitmap.Height);
+            BitmapData bitmapData = bitmap.LockBits(rect, ImageLockMode.ReadWrite, PixelFormat.Format24bppRgb);
+            unsafe
+            {
+                byte* ptr = (byte*)((void*)bitmapData.Scan0);
+                *(ptr + 2) = (byte)this._r;
+                *(ptr + 1) = (byte)this._g;
+                *ptr = (byte)this._b;
+            }
+            bitmap.UnlockBits(bitmapData);
+            this.buttonColor.BackgroundImage = bitmap;
+        }
+
+        private void UpdateChecked()
+        {
+            bool flag = this._solid != 0;
+            if (flag)
+            {
+                this.checkSolid.Checked = true;
+            }
+            else
+            {
+                this.checkSolid.Checked = false;
+            }
+            bool flag2 = this._solid != 0;
+            if (flag2)
+            {
+                this.numericPenWidth.Enabled = false;
+            }
+            else
+            {
+                this.numericPenWidth.Enabled = true;
+            }
+        }
+
+        /// <summary>
+        /// The border width can only be edited for outlined marks. Filled marks ignore it.
+        /// </summary>
+        private void buttonFontStyleCheck_Click(object sender, EventArgs e)
+        {
+            bool flag = this._norefresh == 0;
+            if (flag)
+            {
+                bool @checked = this.checkSolid.Checked;
+                int solid;
+                if (@checked)
+                {
+                    solid = 1;
+                }
+                else
+                {
+                    solid = 0;
+                }
+                this._solid = solid;
+                bool flag2 = this._solid != 0;
+                if (flag2)
+                {
+                    this.numericPenWidth.Enabled = false;
+                }
+                else
+                {
+                    this.numericPenWidth.Enabled = true;
+                }
+                this.buttonApply_Click(null, null);
+                this.UpdatePreview();
+            }
+        }
+
+        private void buttonColor_Click(object sender, EventArgs e)
+        {
+            this.colorDialog.AllowFullOpen = true;
+            this.colorDialog.FullOpen = true;
+            this.colorDialog.AnyColor = true;
+            int[] customColors = new int[1];
+            Color backColor = this.buttonColor.BackColor;
+            Color backColor2 = this.buttonColor.BackColor;
+            Color backColor3 = this.buttonColor.BackColor;
+            int num = backColor2.ToArgb() >> 16 & 255;
+            int num2 = backColor.ToArgb() & 255;
+            // The custom colour slot takes 0x00BBGGRR, so red and blue swap places. R=0x12,
+            // G=0x34, B=0x56 gives 0x563412.
+            customColors[0] = ((backColor3.ToArgb() & 65280) | num2 << 16 | num);
+            this.colorDialog.CustomColors = customColors;
+            Color backColor4 = this.buttonColor.BackColor;
+            this.colorDialog.Color = backColor4;
+            // While the colour dialog is open and during the apply and redraw that follow, no new
+            // mark is stamped. The pending mark is committed and the preview is rebuilt in the new
+            // colour for the next stamp.
+            this._nodraw = 1;
+            bool flag = this.colorDialog.ShowDialog() == DialogResult.OK;
+            if (flag)
+            {
+                Color color = this.colorDialog.Color;
+                this._r = (color.ToArgb() >> 16 & 255);
+                Color color2 = this.colorDialog.Color;
+                this._g = (color2.ToArgb() >> 8 & 255);
+                Color color3 = this.colorDialog.Color;
+                this._b = (color3.ToArgb() & 255);
+                this.buttonApply_Click(null, null);
+                this.UpdateButtonColor();
+                this.UpdatePreview();
+            }
+            this._nodraw = 0;
+        }
+
+        /// <summary>
+        /// Commits the pending mark before closing.
+        /// </summary>
+        private void buttonOK_Click(object sender, EventArgs e)
+        {
+            this.buttonApply_Click(sender, e);
+            this._undo = 0;
+            base.Close();
+        }
+
+        /// <summary>
+        /// Writes the current preview bitmap back into the image buffer, which commits any stamp
+        /// drawn on the preview. Buffer rows are written back to back with no padding, one row per
+        /// bitmap row. A buffer depth other than 8 or less, 24 or 48 is left unchanged. With no
+        /// preview image, nothing is written.
+        /// </summary>
+        private unsafe void buttonApply_Click(object sender, EventArgs e)
+        {
+            SV_GfxBuffer* gfxBuffer;
+            if (this._gfxb != null)
+            {
+                gfxBuffer = this._gfxb;
+            }
+            else
+            {
+                gfxBuffer = Module1.SV_GetGfxBuffer();
+            }
+            Image image = this.pictureBoxPreview.Image;
+            bool flag = image != null;
+            if (flag)
+            {
+                Bitmap bitmap = new Bitmap(image);
+                bool flag2 = bitmap != null;
+                if (flag2)
+                {
+                    bool flag3 = gfxBuffer->Bpp <= 8;
+                    if (flag3)
+                    {
+                        Rectangle rect = new Rectangle(0, 0, bitmap.Width, bitmap.Height);
+                        BitmapData bitmapData = bitmap.LockBits(rect, ImageLockMode.ReadWrite, PixelFormat.Format8bppIndexed);
+                        bool flag4 = bitmapData != null;
+                        if (flag4)
+                        {
+                            unsafe
+                            {
+                                byte* buf = (byte*)gfxBuffer->Buf;
+                                byte* ptr = (byte*)((void*)bitmapData.Scan0);
+                                for (int i = 0; i < bitmapData.Height; i++)
+                                {
+                                    for (int j = 0; j < bitmapData.Width; j++)
+                                    {
+                                        *buf = *ptr;
+                                        buf++;
+                                        ptr++;
+                                    }
+                                    // Skips the row padding in the bitmap only. A 5-pixel 24-bit
+                                    // row has 15 bytes in a 16-byte stride, so one byte is
+                                    // skipped.
+                                    ptr += bitmapData.Stride - bitmapData.Width;
+                                }
+                            }
+                            bitmap.UnlockBits(bitmapData);
+                        }
+                    }
+                    bool flag5 = gfxBuffer->Bpp == 24;
+                    if (flag5)
+                    {
+                        Rectangle rect2 = new Rectangle(0, 0, bitmap.Width, bitmap.Height);
+                        BitmapData bitmapData2 = bitmap.LockBits(rect2, ImageLockMode.ReadWrite, PixelFormat.Format24bppRgb);
+                        bool flag6 = bitmapData2 != null;
+                        if (flag6)
+                        {
+                            unsafe
+                            {
+                                byte* buf2 = (byte*)gfxBuffer->Buf;
+                                byte* ptr2 = (byte*)((void*)bitmapData2.Scan0);
+                                for (int k = 0; k < bitmapData2.Height; k++)
+                                {
+                                    for (int l = 0; l < bitmapData2.Width; l++)
+                                    {
+                                        *buf2 = *(ptr2 + 2);
+                                        buf2++;
+                                        *buf2 = *(ptr2 + 1);
+                                        buf2++;
+                                        *buf2 = *ptr2;
+                                        buf2++;
+                                        ptr2 += 3;
+                                    }
+                                    ptr2 += bitmapData2.Stride - bitmapData2.Width * 3;
+                                }
+                            }
+                            bitmap.UnlockBits(bitmapData2);
+                        }
+                    }
+                    bool flag7 = gfxBuffer->Bpp == 48;
+                    if (flag7)
+                    {
+                        Rectangle rect3 = new Rectangle(0, 0, bitmap.Width, bitmap.Height);
+                        BitmapData bitmapData3 = bitmap.LockBits(rect3, ImageLockMode.ReadWrite, PixelFormat.Format24bppRgb);
+                        bool flag8 = bitmapData3 != null;
+                        if (flag8)
+                        {
+                            unsafe
+                            {
+                                ushort* ptr3 = (ushort*)gfxBuffer->Buf;
+                                byte* ptr4 = (byte*)((void*)bitmapData3.Scan0);
+                                for (int m = 0; m < bitmapData3.Height; m++)
+                                {
+                                    for (int n = 0; n < bitmapData3.Width; n++)
+                                    {
+                                        byte b = *(ptr4 + 2);
+                                        *ptr3 = (ushort)((int)b << 8 | (int)b);
+                                        ptr3++;
+                                        byte b2 = *(ptr4 + 1);
+                                        *ptr3 = (ushort)((int)b2 << 8 | (int)b2);
+                                        ptr3++;
+                                        byte b3 = *ptr4;
+                                        *ptr3 = (ushort)((int)b3 << 8 | (int)b3);
+                                        ptr3++;
+                                        ptr4 += 3;
+                                    }
+                                    ptr4 += bitmapData3.Stride - bitmapData3.Width * 3;
+                                }
+                            }
+                            bitmap.UnlockBits(bitmapData3);
+                        }
+                    }
+                    bitmap.Dispose();
+                }
+            }
+        }
+
+        /// <summary>
+        /// The mark still pending on the preview is not written. Marks committed earlier are
+        /// already in the buffer, so the caller has to revert them when _undo is 1.
+        /// </summary>
+        private void buttonCancel_Click(object sender, EventArgs e)
+        {
+            this._undo = 1;
+            base.Close();
+        }
+
+        private unsafe void pictureBoxPreview_MouseMove(object sender, MouseEventArgs e)
+        {
+            bool flag = this._down != 0;
+            if (flag)
+            {
+                SV_GfxBuffer* gfxb = this._gfxb;
+                // Scales control coordinates to image pixels against the whole control size. A
+                // click at X 267 in the 535-wide box on a 1000-wide image gives 499.
+                int num = (int)((double)((float)e.X / (float)this.pictureBoxPreview.Width) * (double)gfxb->Width);
+                this._xpos = num;
+                int num2 = (int)((double)((float)e.Y / (float)this.pictureBoxPreview.Height) * (double)gfxb->Height);
+                this._ypos = num2;
+                // Refresh is suppressed while the position boxes are set, so each move applies and
+                // redraws once, here, instead of once per box.
+                this._norefresh = 1;
+                // Negative positions are clamped to 0, the boxes' minimum. Assigning a value below
+                // it would throw.
+                bool flag2 = num < 0;
+                if (flag2)
+                {
+                    this._xpos = 0;
+                }
+                bool flag3 = num2 < 0;
+                if (flag3)
+                {
+                    this._ypos = 0;
+                }
+                this.numericXPos.Value = (decimal)this._xpos;
+                this.numericYPos.Value = (decimal)this._ypos;
+                this._norefresh = 0;
+                this.UpdatePreview();
+            }
+        }
+
+        public void AddRectangle(Image img, Color c, int solid, int pensize)
+        {
+            Graphics gr = this._gr;
+            bool flag = gr != null;
+            if (flag)
+            {
+                GraphicsPath graphicsPath = new GraphicsPath();
+                bool flag2 = graphicsPath != null;
+                if (flag2)
+                {
+                    int width = this._width;
+                    // The mark's top-left corner sits at the position, and the mark grows right
+                    // and down by _width in both directions, so it is not centred on the cursor.
+                    Rectangle rect = new Rectangle(this._xpos, this._ypos, width, width);
+                    graphicsPath.AddRectangle(rect);
+                    bool flag3 = solid != 0;
+                    if (flag3)
+                    {
+                        SolidBrush solidBrush = new SolidBrush(c);
+                        bool flag4 = solidBrush != null;
+                        if (flag4)
+                        {
+                            gr.FillPath(solidBrush, graphicsPath);
+                        }
+                    }
+                    else
+                    {
+                        // The outline is centred on the path, so about half the pen width falls
+                        // outside the square.
+                        Pen pen = new Pen(c, (float)pensize);
+                        bool flag5 = pen != null;
+                        if (flag5)
+                        {
+                            gr.DrawPath(pen, graphicsPath);
+                        }
+                    }
+                }
+            }
+        }
+
+        public void AddCircle(Image img, Color c, int solid, int pensize)
+        {
+            Graphics gr = this._gr;
+            bool flag = gr != null;
+            if (flag)
+            {
+                GraphicsPath graphicsPath = new GraphicsPath();
+                bool flag2 = graphicsPath != null;
+                if (flag2)
+                {
+                    int width = this._width;
+                    Rectangle rect = new Rectangle(this._xpos, this._ypos, width, width);
+                    graphicsPath.AddEllipse(rect);
+                    bool flag3 = solid != 0;
+                    if (flag3)
+                    {
+                        SolidBrush solidBrush = new SolidBrush(c);
+                        bool flag4 = solidBrush != null;
+                        if (flag4)
+                        {
+                            gr.FillPath(solidBrush, graphicsPath);
+                        }
+                    }
+                    else
+                    {
+                        Pen pen = new Pen(c, (float)pensize);
+                        bool flag5 = pen != null;
+                        if (flag5)
+                        {
+                            gr.DrawPath(pen, graphicsPath);
+                        }
+                    }
+                }
+            }
+        }
+
+        private void numericXPos_ValueChanged(object sender, EventArgs e)
+        {
+            decimal value = this.numericXPos.Value;
+            this._xpos = (int)value;
+            bool flag = this._norefresh == 0;
+            if (flag)
+            {
+                // The pending mark is committed to the buffer before the preview is rebuilt. Each
+                // change therefore adds one more mark at the new settings, and earlier marks stay.
+                this.buttonApply_Click(null, null);
+                this.UpdatePreview();
+            }
+        }
+
+        private void numericYPos_ValueChanged(object sender, EventArgs e)
+        {
+            decimal value = this.numericYPos.Value;
+            this._ypos = (int)value;
+            bool flag = this._norefresh == 0;
+            if (flag)
+            {
+                this.buttonApply_Click(null, null);
+                this.UpdatePreview();
+            }
+        }
+
+        private void numericOpacity_ValueChanged(object sender, EventArgs e)
+        {
+            decimal value = this.numericOpacity.Value;
+            this._a = (int)value;
+            bool flag = this._norefresh == 0;
+            if (flag)
+            {
+                this.buttonApply_Click(null, null);
+                this.UpdatePreview();
+            }
+        }
+
+        private void numericPenWidth_ValueChanged(object sender, EventArgs e)
+        {
+            decimal value = this.numericPenWidth.Value;
+            this._pensize = (int)value;
+            bool flag = this._norefresh == 0;
+            if (flag)
+            {
+                this.buttonApply_Click(null, null);
+                this.UpdatePreview();
+            }
+        }
+
+        private void numericXY_ValueChanged(object sender, EventArgs e)
+        {
+            decimal value = this.numericWidth.Value;
+            this._width = (int)value;
+            bool flag = this._norefresh == 0;
+            if (flag)
+            {
+                this.buttonApply_Click(null, null);
+                this.UpdatePreview();
+            }
+        }
+
+        private void comboFigure_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            bool flag = this._norefresh == 0;
+            if (flag)
+            {
+                this.buttonApply_Click(null, null);
+                this.UpdatePreview();
+            }
+        }
+
+        private void pictureBoxPreview_MouseDown(object sender, MouseEventArgs e)
+        {
+            this._down = 1;
+        }
+
+        private void pictureBoxPreview_MouseUp(object sender, MouseEventArgs e)
+        {
+            this._down = 0;
+        }
+
+        /// <summary>
+        /// Stamps a single mark at the clicked point by acting as a one-step drag.
+        /// </summary>
+        private void pictureBoxPreview_MouseDoubleClick(object sender, MouseEventArgs e)
+        {
+            this._down = 1;
+            this.pictureBoxPreview_MouseMove(sender, e);
+            this._down = 0;
+        }
+
+        [HandleProcessCorruptedStateExceptions]
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            bool flag = !disposing;
+            if (!flag)
+            {
+                try
+                {
+                    Container container = this.components;
+                    if (container != null)
+                    {
+                        container.Dispose();
+                    }
+                }
+                finally
+                {
+                    base.Dispose(true);
+                }
+            }
+            else
+            {
+                base.Dispose(false);
+            }
+        }
+    }
+}
