@@ -1,6 +1,5 @@
 using System;
 
-using Microsoft.VisualC;
 
 
 using System.ComponentModel;
@@ -20,9 +19,7 @@ using System.Runtime.InteropServices;
 
 using SView5;
 
-using SView5.ResourceTool;
 
-using SView5.SV_KernelTypes;
 
 using Button = System.Windows.Forms.Button;
 

@@ -12,10 +12,10 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Threading;
 using System.Security.Cryptography;
-using SView5.Properties;
 using System.Runtime.Remoting;
-using AxWMPLib;
-using WMPLib;
+using SVL = SView5.Module1;
+using SVLP = SView5.Module1;
+using SVSup = SView5.Module1;
 
 namespace SView5
 {

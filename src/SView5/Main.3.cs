@@ -928,7 +928,7 @@ namespace SView5
 
 				if (s1._exit == 0)
 				{
-					if (DoOperation(s1._result, 20, 0) == 0)
+					if (DoOperation(s1._result, 20, null) == 0)
 						Module1.SV_GetGfxBuffer();
 
 					// The result buffer belongs to this caller and is freed whether or not the
@@ -958,7 +958,7 @@ namespace SView5
 
 		// -------------------- About PayPal Button --------------------------------------- //
 
-		public class HotKey : IMessageFilter
+		public class HotKeyFilter : IMessageFilter
 		{
 			private HotKeyPressedEventHandler hotKeyPressed;
 			public System.Windows.Forms.Form Main;
@@ -995,7 +995,7 @@ namespace SView5
 				}
 			}
 
-			public HotKey()
+			public HotKeyFilter()
 			{
 				// The filter is added to the whole application as soon as the object is created,
 				// so WM_HOTKEY messages reach it; Main must be set before AddHotKey or

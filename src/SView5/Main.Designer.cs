@@ -42,5 +42,14 @@ namespace SView5{
     private void GetGSDirectory(){
     }
 
+    private void InitializeComponent(){
+      this.components = new System.ComponentModel.Container();
+      this.SuspendLayout();
+      this.ClientSize = new System.Drawing.Size(800, 600);
+      this.Name = "Main";
+      this.Text = "SView5";
+      this.ResumeLayout(false);
+    }
+
   } //end - class Main : Form
 } //end - namespace SView5

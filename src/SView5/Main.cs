@@ -841,22 +841,5 @@ namespace SView5
 			AppDomain.CurrentDomain.ProcessExit += new EventHandler(Event_ProcessExit);
 		}
 		#endregion
-
-		#region Dispose
-		/// <summary>
-		/// Clean up any resources being used.
-		/// </summary>
-		protected override void Dispose(bool disposing)
-		{
-			if(disposing)
-			{
-				if (components != null)
-				{
-					components.Dispose();
-				}
-			}
-			base.Dispose(disposing);
-		}
-		#endregion
 	}
 }

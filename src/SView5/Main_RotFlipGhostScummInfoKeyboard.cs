@@ -816,7 +816,7 @@ void operatorFullListToolStripMenuItem_Click(object sender, System.EventArgs e)
 				gfxp = gfx;
 			
 			if(gfxp!=null)
-			  ret = DoOperation(gfxp, OperatorDialog._svpnum, 0);
+			  ret = DoOperation(gfxp, OperatorDialog._svpnum, null);
 			else
               		  ret = SVError.SV_ERROR_NO_IMAGE_LOADED;
 		   }

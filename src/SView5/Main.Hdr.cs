@@ -1,0 +1,12 @@
+using System;
+using System.Windows.Forms;
+
+namespace SView5
+{
+	public partial class Main : Form
+	{
+		private void hDRTabletToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+		}
+	}
+}
