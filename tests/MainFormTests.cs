@@ -12,5 +12,6 @@ namespace SView5.Tests
 				Assert.Equal("SView5", main.Text);
 			}
 		}
+
 	}
 }

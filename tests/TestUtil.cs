@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -30,6 +31,34 @@ namespace SView5.Tests
 		{
 			Type t = target as Type ?? target.GetType();
 			return (T)t.GetField(name, All).GetValue(target is Type ? null : target);
+		}
+
+		/// <summary>
+		/// Once a form of type T opens (a dialog, or a message box when T is Form), act runs on
+		/// it on the UI thread; act closes it, for example with a button's PerformClick.
+		/// </summary>
+		public static void OnDialog<T>(Action<T> act) where T : Form
+		{
+			EventHandler idle = null;
+			idle = (s, e) =>
+			{
+				T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.Modal);
+				if (form == null)
+					return;
+				Application.Idle -= idle;
+				act(form);
+			};
+			Application.Idle += idle;
+		}
+
+		/// <summary>The main form after its start-up, as the program runs it.</summary>
+		public static Main NewMain()
+		{
+			Main main = new Main();
+			MethodInfo startUp = typeof(Main).GetMethod("StartUp", All);
+			if (startUp != null)
+				startUp.Invoke(main, null);
+			return main;
 		}
 
 		public static void Set(object target, string name, object value)
