@@ -12,6 +12,5 @@ namespace SView5.Tests
 				Assert.Equal("SView5", main.Text);
 			}
 		}
-
 	}
 }
