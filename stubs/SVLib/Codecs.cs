@@ -28,6 +28,8 @@ namespace SView5
 			if (!File.Exists(name))
 				return SVError.SV_ERROR_FILE_NOT_FOUND;
 			*result = SVSUP_LoadRaw(name);
+			if (*result == null)
+				*result = SVSUP_LoadPpm(name);
 			return *result == null ? SVError.SV_ERROR_UNKNOWN_FORMAT : 0;
 		}
 
