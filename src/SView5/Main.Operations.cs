@@ -7,8 +7,8 @@ namespace SView5
 	{
 		/// <summary>
 		/// Runs operator op on source. An undo step comes first when undo is on and not skipped.
-		/// With an area selected and area conversion on, an operation on the current image runs
-		/// on the area and the result is written back at areaL, areaT. Otherwise the result goes
+		/// With an area selected and area conversion on, an operation on the current image or on
+		/// the area runs on the area and the result is written back at areaL, areaT. Otherwise the result goes
 		/// to *dest when dest is given, else it becomes the current image. Returns the library's
 		/// error code, 0 = ok.
 		/// </summary>
@@ -16,7 +16,7 @@ namespace SView5
 		{
 			SV_GfxBuffer* result = null;
 			SV_GfxBuffer* gfxb = Module1.SV_GetGfxBuffer();
-			bool onArea = area != null && checkBoxAutoConv.Checked && source == gfxb && dest == null;
+			bool onArea = area != null && checkBoxAutoConv.Checked && (source == gfxb || source == area) && dest == null;
 
 			if (dest == null && gfxb != null && checkBoxUndo.Checked && undoskip == 0)
 				AddUndoStep(gfxb);
