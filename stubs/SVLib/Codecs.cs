@@ -156,17 +156,7 @@ namespace SView5
 		/// <summary>Channel c (0 red, 1 green, 2 blue) of pixel i, as a byte.</summary>
 		static byte Channel(SV_GfxBuffer* b, long i, int c)
 		{
-			switch (b->bits)
-			{
-				case 24:
-					return ((byte*)b->data)[i * 3 + c];
-				case 48:
-					return (byte)(((ushort*)b->data)[i * 3 + c] >> 8);
-				case 96:
-					return (byte)(Math.Min(Math.Max(((float*)b->data)[i * 3 + c], 0f), 1f) * 255f + 0.5f);
-				default:
-					return b->palette[((byte*)b->data)[i] * 3 + c];
-			}
+			return (byte)(Math.Min(Math.Max(SVSUP_GetChannel(b, i, c), 0f), 1f) * 255f + 0.5f);
 		}
 
 		// The save formats in SV_GetSaveFormat's order. Mono's GDI+ writes no compression but
