@@ -36,16 +36,5 @@ namespace SView5
 			return weight * (useGamma ? (float)Math.Pow(v, 1.0 / gamma) : v);
 		}
 
-		/// <summary>Channel c (0 red, 1 green, 2 blue) of pixel i as 0..1, at any depth.</summary>
-		public static float SVSUP_GetChannel(SV_GfxBuffer* b, long i, int c)
-		{
-			if (b->bits <= 8)
-				return b->palette[((byte*)b->data)[i] * 3 + c] / 255f;
-			if (b->bits == 24)
-				return ((byte*)b->data)[i * 3 + c] / 255f;
-			if (b->bits == 48)
-				return ((ushort*)b->data)[i * 3 + c] / 65535f;
-			return ((float*)b->data)[i * 3 + c];
-		}
 	}
 }
