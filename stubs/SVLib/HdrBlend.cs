@@ -35,6 +35,5 @@ namespace SView5
 		{
 			return weight * (useGamma ? (float)Math.Pow(v, 1.0 / gamma) : v);
 		}
-
 	}
 }
