@@ -24,6 +24,15 @@ namespace SView5.Tests
 				Assert.Equal("No file loaded", TestUtil.Get<Label>(main, "labelStatus").Text);
 				Assert.False(TestUtil.Get<CheckBox>(main, "checkBoxArea").Checked);
 
+				// Rotate 270 and Image information report the missing image in the status line.
+				foreach (string item in new[] { "degToolStripMenuItem2", "imageInformationToolStripMenuItem" })
+				{
+					Label status = TestUtil.Get<Label>(main, "labelStatus");
+					status.Text = "";
+					TestUtil.Get<ToolStripMenuItem>(main, item).PerformClick();
+					Assert.Equal(" Error No image loaded", status.Text);
+				}
+
 				// Start-up state: the instance atom is layer 0's, the folders are set, the combos validate.
 				string atomstr = TestUtil.Get<string>(main, "atomstr");
 				Assert.StartsWith("SView5-", atomstr);

@@ -25,7 +25,9 @@ namespace SView5
 
 		private void Main_Load(object sender, EventArgs e)
 		{
-			StartUp();
+			// A form that ran its start-up before it was shown keeps it.
+			if (l_init == 0)
+				StartUp();
 		}
 
 		/// <summary>
