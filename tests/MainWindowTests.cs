@@ -11,6 +11,7 @@ namespace SView5.Tests
 		public void StartUpBuildsTheMenuAndWiresItsItems()
 		{
 			Module1.SV_ResetHandle(1, 1, 1);
+			string undoFile;
 			using (Main main = TestUtil.NewMain())
 			{
 				MenuStrip menu = TestUtil.Get<MenuStrip>(main, "menuStripMain");
@@ -46,7 +47,12 @@ namespace SView5.Tests
 				ComboBox viewMode = TestUtil.Get<ComboBox>(main, "comboBoxViewMode");
 				viewMode.Text = "Sideways";
 				Assert.Equal("Normal", viewMode.Text);
+
+				undoFile = TestUtil.Get<string>(main, "svtemproot") + "undo" + atomstr + "_0.tmp";
+				File.WriteAllText(undoFile, "");
 			}
+			// Closing the window deletes this instance's undo files.
+			Assert.False(File.Exists(undoFile));
 		}
 	}
 }
