@@ -75,8 +75,8 @@ namespace SView5
 
 				// A picture larger than the box is scaled down to fit it, so the area frame is
 				// drawn in preview pixels.
-				float scale = Math.Min((float)pictureBoxPreview.Width / img.Width,
-					(float)pictureBoxPreview.Height / img.Height);
+				float scale = Math.Min((float)pictureBoxPreview.ClientSize.Width / img.Width,
+					(float)pictureBoxPreview.ClientSize.Height / img.Height);
 				if (scale > 0 && scale < 1)
 				{
 					Image small = new Bitmap(img, Math.Max(1, (int)(img.Width * scale)),
