@@ -779,7 +779,7 @@ namespace SView5
       /// 7, 5, 9. The caller must pass a RegCode of at least 380 bytes, or the loop writes past it.
       /// Running it twice restores the original bytes.
       /// </summary>
-      private unsafe void Key_Decrypt(RegCode * key)
+      internal unsafe void Key_Decrypt(RegCode * key)
       { byte * c = (byte *)key;
         uint i;
 
