@@ -34,8 +34,22 @@ namespace SView5.Tests
 						File.WriteAllBytes(key, content);
 					about.AboutShow(dir, "5.0.0", 0, 0, 0, 1);
 					Assert.Equal(0, about._check_ok);
-					Assert.Contains("Unregistered Copy", TestUtil.Get<Label>(about, "labelRegistered").Text);
 				}
+			}
+
+			// The start-up box says so, and closes itself.
+			using (About about = new About())
+			{
+				string text = null, version = null;
+				TestUtil.OnDialog<About>(a =>
+				{
+					text = TestUtil.Get<Label>(a, "labelRegistered").Text;
+					version = TestUtil.Get<Label>(a, "labelVersionString").Text;
+				});
+				about.AboutStart(dir, "5.0.0 (13.12.2026)", 0, 0, 0);
+				Assert.Equal(0, about._check_ok);
+				Assert.Contains("Unregistered Copy", text);
+				Assert.Equal("SView5 v5.0.0 (13.12.2026)", version);
 			}
 		}
 
@@ -116,7 +130,7 @@ namespace SView5.Tests
 			IWebProxy saved = WebRequest.DefaultWebProxy;
 			WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + port);
 			Process server = Process.Start(new ProcessStartInfo("python3",
-				Path.Combine(root, "stubs", "update-server", "server.py") + " " + port + " " + folder) { UseShellExecute = false });
+				Path.Combine(root, "stubs", "update-server", "server.py") + " " + port + " " + folder) { UseShellExecute = false, RedirectStandardError = true });
 			try
 			{
 				using (Main main = new Main())

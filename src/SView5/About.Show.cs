@@ -10,8 +10,7 @@ namespace SView5
 	{
 		/// <summary>
 		/// Checks the registration and sets _check_ok: 1 only when the key file holds a valid
-		/// RegCode record, else 0 and the box says "Unregistered Copy". Mode 0 then shows the box
-		/// (modal), mode 1 only checks.
+		/// RegCode record, else 0. Mode 0 then shows the box (modal), mode 1 only checks.
 		/// </summary>
 		public unsafe void AboutShow(string progdir, string ver, int dd, int mm, int yy, int mode)
 		{
@@ -34,14 +33,14 @@ namespace SView5
 				}
 			}
 
+			// labelRegistered and enterRegCode share one place: the start-up box shows the label
+			// "Unregistered Copy" (AboutStart), the other boxes the button, until registered.
 			if (_check_ok == 1)
 			{
 				labelRegistered.Text = "                    Registered Copy";
+				labelRegistered.Visible = true;
 				enterRegCode.Visible = false;
 			}
-			else
-				labelRegistered.Text = "                Unregistered Copy";
-			labelRegistered.Visible = true;
 
 			if (mode == 0)
 				ShowDialog();
