@@ -38,7 +38,7 @@ namespace SView5.Tests
 			}
 
 			// The start-up box says so, and closes itself.
-			using (About about = new About())
+			using (Main main = new Main())
 			{
 				string text = null, version = null;
 				TestUtil.OnDialog<About>(a =>
@@ -46,10 +46,9 @@ namespace SView5.Tests
 					text = TestUtil.Get<Label>(a, "labelRegistered").Text;
 					version = TestUtil.Get<Label>(a, "labelVersionString").Text;
 				});
-				about.AboutStart(dir, "5.0.0 (13.12.2026)", 0, 0, 0);
-				Assert.Equal(0, about._check_ok);
+				TestUtil.Call(main, "Main_Load", null, EventArgs.Empty);
 				Assert.Contains("Unregistered Copy", text);
-				Assert.Equal("SView5 v5.0.0 (13.12.2026)", version);
+				Assert.Equal("SView5 v" + TestUtil.Get<string>(main, "sv_ver"), version);
 			}
 		}
 

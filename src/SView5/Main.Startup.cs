@@ -27,7 +27,14 @@ namespace SView5
 		{
 			// A form that ran its start-up before it was shown keeps it.
 			if (l_init == 0)
+			{
 				StartUp();
+				using (About about = new About())
+				{
+					about.AboutStart(progdir, sv_ver, sv_dd, sv_mm, sv_yy);
+					buttonUnReg.Visible = about._check_ok != 1;
+				}
+			}
 		}
 
 		/// <summary>
