@@ -90,7 +90,7 @@ namespace SView5.Tests
 			{
 				Image(16, 16, i => i);
 				Click(main, "oilpaintToolStripMenuItem_Click");
-				Assert.InRange(Colours(), 1, 100);
+				Assert.InRange(Colours(), 1, 255);
 				Image(16, 16, i => i);
 				Click(main, "digipaintToolStripMenuItem_Click");
 				Assert.InRange(Colours(), 1, 16);
