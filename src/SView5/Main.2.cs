@@ -97,7 +97,7 @@ namespace SView5
                 // The enumerator over this listing is kept in dirCache together with dirCacheName,
                 // so later calls for the same folder call Reset on it instead of reading the disk
                 // again.
-                FilesInDir = di.GetFiles("*").GetEnumerator();
+                FilesInDir = SortedFiles(di).GetEnumerator();
                 dirCache = FilesInDir;
                 dirCacheName = loadRememberPath;
             }
@@ -126,19 +126,19 @@ namespace SView5
             } while (FilesInDir.MoveNext());
 
             // fileCur holds only a bare file name, so the two full paths are cut after their last
-            // backslash before comparing. Clearing fileFirst or fileLast marks that the current
+            // directory separator before comparing. Clearing fileFirst or fileLast marks that the current
             // file is already at that end.
             if (fileCur != null)
             {
                 temp = String.Copy(fileFirst);
-                temp = temp.Substring(temp.LastIndexOf("\\") + 1);
+                temp = temp.Substring(temp.LastIndexOf(Path.DirectorySeparatorChar) + 1);
 
                 if (String.Compare(fileCur, temp) == 0)
                 {
                     fileFirst = null;
                 }
                 temp = String.Copy(fileLast);
-                temp = temp.Substring(temp.LastIndexOf("\\") + 1);
+                temp = temp.Substring(temp.LastIndexOf(Path.DirectorySeparatorChar) + 1);
 
                 if (String.Compare(fileCur, temp) == 0)
                 {
@@ -199,7 +199,7 @@ namespace SView5
             else
             {
                 fileCur = null;
-                FilesInDir = di.GetFiles("*").GetEnumerator();
+                FilesInDir = SortedFiles(di).GetEnumerator();
                 dirCache = FilesInDir;
                 dirCacheName = loadRememberPath;
                 // A new listing resets filePos. speedcode 1 means no entries can be skipped, and
@@ -283,7 +283,7 @@ namespace SView5
                 // Only the bare file name is compared with fileCurrent, so files with the same
                 // name in other folders cannot cause a false match.
                 gotten = String.Copy(curName);
-                gotten = gotten.Substring(gotten.LastIndexOf("\\") + 1);
+                gotten = gotten.Substring(gotten.LastIndexOf(Path.DirectorySeparatorChar) + 1);
                 if (String.Compare(gotten, fileCurrent) != 0)
                 {
                     if (errcode != 0)

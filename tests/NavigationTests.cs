@@ -1,0 +1,66 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace SView5.Tests
+{
+	public unsafe class NavigationTests
+	{
+		/// <summary>A folder with a.png, b.png, c.png of widths 1, 2, 3 and a text file.</summary>
+		static string Folder()
+		{
+			string dir = Path.Combine(Path.GetTempPath(), "navigation_test");
+			Directory.CreateDirectory(dir);
+			for (int i = 0; i < 3; i++)
+				using (Bitmap bm = new Bitmap(i + 1, 1))
+					bm.Save(Path.Combine(dir, (char)('a' + i) + ".png"), System.Drawing.Imaging.ImageFormat.Png);
+			File.WriteAllText(Path.Combine(dir, "d.txt"), "no picture");
+			return dir;
+		}
+
+		[Fact]
+		public void ButtonsWalkTheFolderInNameOrder()
+		{
+			string dir = Folder();
+			using (Main main = TestUtil.NewMain())
+			{
+				TestUtil.Set(main, "loadRememberPath", dir + Path.DirectorySeparatorChar);
+				TestUtil.Call(main, "LoadFile", Path.Combine(dir, "b.png"));
+				int[] widths = new[] { "buttonForward", "buttonForward", "buttonFullBackward", "buttonForward", "buttonFullForward", "buttonBackward" }
+					.Select(b =>
+					{
+						TestUtil.Call(main, b + "_Click", null, EventArgs.Empty);
+						return Module1.SV_GetGfxBuffer()->w;
+					}).ToArray();
+				Assert.Equal(new[] { 3, 3, 1, 2, 3, 2 }, widths);
+			}
+		}
+
+		[Fact]
+		public void SlideShowShowsEachPictureOnceAndFinishes()
+		{
+			string dir = Folder();
+			using (Main main = TestUtil.NewMain())
+			{
+				TestUtil.Get<CheckBox>(main, "checkBoxDiaTimer").Checked = true;
+				TestUtil.Get<NumericUpDown>(main, "numericDiaTimer").Value = 1;
+				var shown = new List<string>();
+				EventHandler idle = (s, e) =>
+				{
+					foreach (View v in Application.OpenForms.OfType<View>())
+						if (!shown.Contains(v.Text + v.GetHashCode()))
+							shown.Add(v.Text + v.GetHashCode());
+				};
+				Application.Idle += idle;
+				TestUtil.Call(main, "DiaShow", (object)new DirectoryInfo(dir).GetFiles());
+				Application.Idle -= idle;
+				Assert.Equal(3, shown.Count);
+				Assert.Equal(TestUtil.Get<string>(main, "TXT_DIASHOW_FINISHED"), TestUtil.Get<Label>(main, "labelStatus").Text);
+			}
+		}
+	}
+}
