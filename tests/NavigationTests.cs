@@ -10,15 +10,16 @@ namespace SView5.Tests
 {
 	public unsafe class NavigationTests
 	{
-		/// <summary>A folder with a.png, b.png, c.png of widths 1, 2, 3 and a text file.</summary>
+		/// <summary>A folder with a.png, b.png, c.png of widths 1, 2, 3.</summary>
 		static string Folder()
 		{
 			string dir = Path.Combine(Path.GetTempPath(), "navigation_test");
+			if (Directory.Exists(dir))
+				Directory.Delete(dir, true);
 			Directory.CreateDirectory(dir);
 			for (int i = 0; i < 3; i++)
 				using (Bitmap bm = new Bitmap(i + 1, 1))
 					bm.Save(Path.Combine(dir, (char)('a' + i) + ".png"), System.Drawing.Imaging.ImageFormat.Png);
-			File.WriteAllText(Path.Combine(dir, "d.txt"), "no picture");
 			return dir;
 		}
 
@@ -44,6 +45,7 @@ namespace SView5.Tests
 		public void SlideShowShowsEachPictureOnceAndFinishes()
 		{
 			string dir = Folder();
+			File.WriteAllText(Path.Combine(dir, "d.txt"), "no picture");
 			using (Main main = TestUtil.NewMain())
 			{
 				TestUtil.Get<CheckBox>(main, "checkBoxDiaTimer").Checked = true;

@@ -95,6 +95,8 @@ namespace SView5
 			if (comboBoxFormat.Items.Count > 0)
 				comboBoxFormat.SelectedIndex = 0;
 			valcombos = 1;
+
+			RegisterNavigationHotKeys();
 		}
 
 		/// <summary>Gives back what StartUp took: the atoms, this instance's files, the library's buffers.</summary>
@@ -106,6 +108,12 @@ namespace SView5
 
 			if (trdp != null)
 				trdp.Abort();
+
+			// Mono cannot destroy a window that belongs to no control (its DestroyWindow casts the
+			// window to one), so the hot-key window is left to the end of the process instead of
+			// to HotKey's finalizer.
+			if (HK1 != null)
+				GC.SuppressFinalize(HK1);
 
 			// Slot 0 holds this instance's own atom, the others the atoms of the added layers.
 			for (int ll = 0; ll < 8; ll++)

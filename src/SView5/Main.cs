@@ -525,8 +525,9 @@ namespace SView5
 
 			public HotKey(Keys keycode)
 			{
-				// Setup a message only window (-3 is the predefined HWND for message only windows)
-				CreateHandle(new CreateParams { Parent = new IntPtr(-3) });
+				// Setup a hidden window for the hotkey messages (Mono has no message only windows,
+				// HWND -3 on Windows)
+				CreateHandle(new CreateParams { Caption = "" });
 
 				// Set the virtual key code for the hotkey
 				this.keycode = keycode;
