@@ -55,39 +55,74 @@ namespace SView5
 		/// <summary>The config of the convert-to-bits operators; released with Module1.xc.</summary>
 		unsafe private SVConfig* GetConfigAnyToX(int bits)
 		{
-			return null;
+			SVConfig* config = Module1.SVSUP_NewConfig();
+			config->bits = bits;
+			return config;
+		}
+
+		/// <summary>
+		/// Runs op on the current image with a config of bits and mode, released afterwards; an
+		/// error, or no image, goes to the status line. Returns the error code.
+		/// </summary>
+		unsafe private uint OperateCurrent(int op, int bits, int mode)
+		{
+			uint ret;
+			SV_GfxBuffer* gfx = Module1.SV_GetGfxBuffer();
+			if (gfx != null)
+			{
+				SVConfig* config = Module1.SVSUP_NewConfig();
+				config->bits = bits;
+				config->mode = mode;
+				ret = DoOperation(gfx, op, config);
+				Module1.xc(config);
+			}
+			else
+				ret = SVError.SV_ERROR_NO_IMAGE_LOADED;
+			if (ret != 0)
+				labelStatus.Text = TXT_ERROR + " " + Module1._chartostring(Module1.SVL_GetErrorString(ret));
+			return ret;
 		}
 
 		private void Dither24Bit(int level, int group)
 		{
+			OperateCurrent(SVOperators.SVP_DITHER, level, group);
 		}
 
 		private void HilbertDither(int blackBackground)
 		{
+			OperateCurrent(SVOperators.SVP_HILBERT_DITHER, 0, blackBackground);
 		}
 
 		private void ColorCycle(int mode)
 		{
+			OperateCurrent(SVOperators.SVP_COLOR_CYCLE, 0, mode);
 		}
 
 		private void Ghost(int channel)
 		{
+			OperateCurrent(SVOperators.SVP_GHOST, 0, channel);
 		}
 
 		private void rotDeg90ToolStripMenuItem_Click(object sender, EventArgs e)
 		{
+			if (OperateCurrent(SVOperators.SVP_ROT_ANGLE90, 0, 0) == 0)
+				ResetOrientation();
 		}
 
 		private void rotDeg180ToolStripMenuItem_Click(object sender, EventArgs e)
 		{
+			if (OperateCurrent(SVOperators.SVP_ROT_ANGLE180, 0, 0) == 0)
+				ResetOrientation();
 		}
 
 		private void halfSizeToolStripMenuItem_Click(object sender, EventArgs e)
 		{
+			OperateCurrent(SVOperators.SVP_HALF_SIZE, 0, 0);
 		}
 
 		private void doubleSizeToolStripMenuItem_Click(object sender, EventArgs e)
 		{
+			OperateCurrent(SVOperators.SVP_DOUBLE_SIZE, 0, 0);
 		}
 	}
 }
