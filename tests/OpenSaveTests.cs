@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -10,9 +11,12 @@ namespace SView5.Tests
 {
 	public unsafe class OpenSaveTests
 	{
+		/// <summary>A file in a folder of the tests' own, small enough for the file dialog to list at once.</summary>
 		static string Temp(string name)
 		{
-			return Path.Combine(Path.GetTempPath(), "sv5_open_" + name);
+			string dir = Path.Combine(Path.GetTempPath(), "sv5_open");
+			Directory.CreateDirectory(dir);
+			return Path.Combine(dir, name);
 		}
 
 		static string Status(Main main)
@@ -20,20 +24,29 @@ namespace SView5.Tests
 			return TestUtil.Get<Label>(main, "labelStatus").Text;
 		}
 
-		/// <summary>Save As through the handler, typing name into the file dialog.</summary>
-		static void SaveAs(Main main, string format, int subFormat, string name)
+		/// <summary>
+		/// Save As through the handler into a folder of the file's own, opened in the file dialog
+		/// with the file's name and accepted. Mono's file dialog makes thumbnails of the images in
+		/// its folder on a thread that can deadlock with a quick close, and lists the folder on
+		/// another that must finish first, so the folder is empty and the close waits a little.
+		/// </summary>
+		static string SaveAs(Main main, string format, int subFormat, string file)
 		{
-			File.Delete(name);
+			string dir = Path.Combine(Path.GetTempPath(), "sv5_save_" + file);
+			if (Directory.Exists(dir))
+				Directory.Delete(dir, true);
+			Directory.CreateDirectory(dir);
 			TestUtil.Get<ComboBox>(main, "comboBoxFormat").Text = format;
 			TestUtil.Get<ComboBox>(main, "comboBoxSubFormat").SelectedIndex = subFormat;
+			TestUtil.Set(main, "saveRememberPath", dir);
+			TestUtil.Set(main, "saveRememberFile", file);
 			TestUtil.OnDialog<Form>(f =>
 			{
-				Control[] all = f.Controls.Cast<Control>().ToArray();
-				int top = all.First(c => c.Text == "File name:").Top;
-				all.First(c => c is ComboBox && c.Top == top).Text = name;
+				Thread.Sleep(500);
 				((Button)f.AcceptButton).PerformClick();
 			});
 			TestUtil.Call(main, "toolStripSave_Click", null, EventArgs.Empty);
+			return Path.Combine(dir, file);
 		}
 
 		[Fact]
@@ -102,8 +115,7 @@ namespace SView5.Tests
 
 				foreach (string format in new[] { "PNG", "JPEG", "BMP", "TIFF" })
 				{
-					string name = Temp("out." + format);
-					SaveAs(main, format, 0, name);
+					string name = SaveAs(main, format, 0, "out." + format);
 					Assert.Equal("Saving " + name + " done", Status(main));
 					using (Bitmap back = new Bitmap(name))
 					{
@@ -121,8 +133,8 @@ namespace SView5.Tests
 				Assert.Equal(0, TestUtil.Get<int>(main, "modified"));
 
 				// The sub-format reaches the writer: JPEG quality 25 gives a smaller file than 90.
-				SaveAs(main, "JPEG", 3, Temp("q25.jpeg"));
-				Assert.True(new FileInfo(Temp("q25.jpeg")).Length < new FileInfo(Temp("out.JPEG")).Length);
+				string q25 = SaveAs(main, "JPEG", 3, "q25.jpeg");
+				Assert.True(new FileInfo(q25).Length < new FileInfo(Path.Combine(Path.GetTempPath(), "sv5_save_out.JPEG", "out.JPEG")).Length);
 			}
 		}
 

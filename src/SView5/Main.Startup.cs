@@ -106,8 +106,12 @@ namespace SView5
 				return;
 			l_init = 0;
 
+			// The poller is ended before the form's handles go, so it never invokes on them after.
 			if (trdp != null)
+			{
 				trdp.Abort();
+				trdp.Join();
+			}
 
 			// Mono cannot destroy a window that belongs to no control (its DestroyWindow casts the
 			// window to one), so the hot-key window is left to the end of the process instead of
