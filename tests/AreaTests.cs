@@ -1,0 +1,69 @@
+using System;
+using System.Windows.Forms;
+using Xunit;
+
+namespace SView5.Tests
+{
+	public unsafe class AreaTests
+	{
+		/// <summary>A 4x3 24-bit current image whose bytes count up from 0.</summary>
+		static SV_GfxBuffer* Image4x3()
+		{
+			SV_GfxBuffer* b = Module1.SVSUP_AllocGfxBuffer(4, 3, 24);
+			for (int i = 0; i < 36; i++)
+				((byte*)b->data)[i] = (byte)i;
+			Module1.SV_SetGfxBuffer(b);
+			return b;
+		}
+
+		/// <summary>Answers the next area dialog with the rectangle, then OK; or Cancel when l is -1.</summary>
+		static void Answer(int l, int t, int w, int h)
+		{
+			TestUtil.OnDialog<DialogAreaSelect>(d =>
+			{
+				if (l < 0)
+				{
+					TestUtil.Get<Button>(d, "buttonCancel").PerformClick();
+					return;
+				}
+				TestUtil.Get<NumericUpDown>(d, "numericL").Value = l;
+				TestUtil.Get<NumericUpDown>(d, "numericT").Value = t;
+				TestUtil.Get<NumericUpDown>(d, "numericW").Value = w;
+				TestUtil.Get<NumericUpDown>(d, "numericH").Value = h;
+				TestUtil.Get<Button>(d, "buttonOK").PerformClick();
+			});
+		}
+
+		[Fact]
+		public void CropToATypedRectangle()
+		{
+			using (Main main = TestUtil.NewMain())
+			{
+				Image4x3();
+				Answer(1, 1, 2, 2);
+				TestUtil.Call(main, "cropToolStripMenuItem_Click", null, EventArgs.Empty);
+				SV_GfxBuffer* c = Module1.SV_GetGfxBuffer();
+				Assert.True(c->w == 2 && c->h == 2);
+				byte[] pixels = new byte[12];
+				for (int i = 0; i < 12; i++)
+					pixels[i] = ((byte*)c->data)[i];
+				Assert.Equal(new byte[] { 15, 16, 17, 18, 19, 20, 27, 28, 29, 30, 31, 32 }, pixels);
+				Assert.EndsWith("1, 1, 2, 2", TestUtil.Get<Label>(main, "labelStatus").Text);
+			}
+		}
+
+		[Fact]
+		public void CancelledDialogChangesNothing()
+		{
+			using (Main main = TestUtil.NewMain())
+			{
+				SV_GfxBuffer* b = Image4x3();
+				Label status = TestUtil.Get<Label>(main, "labelStatus");
+				Answer(-1, 0, 0, 0);
+				TestUtil.Call(main, "cropToolStripMenuItem_Click", null, EventArgs.Empty);
+				Assert.Equal(TestUtil.Get<string>(main, "TXT_CROP_SELECT_CANCEL"), status.Text);
+				Assert.True(Module1.SV_GetGfxBuffer() == b && b->w == 4 && ((byte*)b->data)[35] == 35);
+			}
+		}
+	}
+}
