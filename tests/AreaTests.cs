@@ -53,6 +53,48 @@ namespace SView5.Tests
 		}
 
 		[Fact]
+		public void OperationWithAnAreaChangesOnlyTheArea()
+		{
+			using (Main main = TestUtil.NewMain())
+			{
+				SV_GfxBuffer* b = Image4x3();
+				TestUtil.Call(main, "UpdatePreview", 0, null);
+				CheckBox checkBoxArea = TestUtil.Get<CheckBox>(main, "checkBoxArea");
+				Answer(1, 1, 2, 2);
+				checkBoxArea.Checked = true;
+				Assert.Equal("1 / 1: 2 x 2", TestUtil.Get<Label>(main, "labelAreaPos").Text);
+
+				// Digi paint takes every byte below 43 to 0: only the area's do.
+				TestUtil.Call(main, "digipaintToolStripMenuItem_Click", null, EventArgs.Empty);
+				for (int i = 0; i < 36; i++)
+				{
+					int x = i / 3 % 4, y = i / 12;
+					bool inArea = x >= 1 && x <= 2 && y >= 1;
+					Assert.Equal(inArea ? 0 : i, ((byte*)b->data)[i]);
+				}
+
+				checkBoxArea.Checked = false;
+				Assert.True(System.Reflection.Pointer.Unbox(TestUtil.Get<object>(main, "area")) == null);
+				Assert.Equal("", TestUtil.Get<Label>(main, "labelAreaPos").Text);
+			}
+		}
+
+		[Fact]
+		public void AreaCoveringTheWholeImageIsNoArea()
+		{
+			using (Main main = TestUtil.NewMain())
+			{
+				Image4x3();
+				TestUtil.Call(main, "UpdatePreview", 0, null);
+				CheckBox checkBoxArea = TestUtil.Get<CheckBox>(main, "checkBoxArea");
+				Answer(0, 0, 4, 3);
+				checkBoxArea.Checked = true;
+				Assert.False(checkBoxArea.Checked);
+				Assert.True(System.Reflection.Pointer.Unbox(TestUtil.Get<object>(main, "area")) == null);
+			}
+		}
+
+		[Fact]
 		public void CancelledDialogChangesNothing()
 		{
 			using (Main main = TestUtil.NewMain())
@@ -63,6 +105,12 @@ namespace SView5.Tests
 				TestUtil.Call(main, "cropToolStripMenuItem_Click", null, EventArgs.Empty);
 				Assert.Equal(TestUtil.Get<string>(main, "TXT_CROP_SELECT_CANCEL"), status.Text);
 				Assert.True(Module1.SV_GetGfxBuffer() == b && b->w == 4 && ((byte*)b->data)[35] == 35);
+
+				CheckBox checkBoxArea = TestUtil.Get<CheckBox>(main, "checkBoxArea");
+				Answer(-1, 0, 0, 0);
+				checkBoxArea.Checked = true;
+				Assert.False(checkBoxArea.Checked);
+				Assert.Equal(TestUtil.Get<string>(main, "TXT_AREA_SELECT_CANCEL"), status.Text);
 			}
 		}
 	}
