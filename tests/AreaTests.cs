@@ -49,6 +49,8 @@ namespace SView5.Tests
 					pixels[i] = ((byte*)c->data)[i];
 				Assert.Equal(new byte[] { 15, 16, 17, 18, 19, 20, 27, 28, 29, 30, 31, 32 }, pixels);
 				Assert.EndsWith("1, 1, 2, 2", TestUtil.Get<Label>(main, "labelStatus").Text);
+				Assert.StartsWith("2 x 2", TestUtil.Get<Label>(main, "labelFileInfo").Text);
+				Assert.Equal(1, TestUtil.Get<int>(main, "modified"));
 			}
 		}
 

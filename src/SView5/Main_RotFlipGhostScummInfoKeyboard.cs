@@ -485,7 +485,9 @@ void cropToolStripMenuItem_Click(object sender, System.EventArgs e)
     	    	 crW = AreaSelectDialog.numW;
     	    	 crH = AreaSelectDialog.numH;
 
+		    modified = 1;
 		    UpdatePreview(0, null);
+		    UpdateImageInfo(Module1.SV_GetGfxBuffer(), null);
  		    String cm = ", ";
     	    	    labelStatus.Text = TXT_CROP_SECTION + " " + crL + cm + crT + cm + crW + cm + crH;
     	    	}
