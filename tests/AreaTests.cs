@@ -34,6 +34,18 @@ namespace SView5.Tests
 			});
 		}
 
+		/// <summary>
+		/// Whether main holds an area, seen the way the program shows it: unticking Auto Conv
+		/// is refused while there is one. (Mono reads pointer fields through reflection wrongly.)
+		/// </summary>
+		static bool HasArea(Main main)
+		{
+			CheckBox autoConv = TestUtil.Get<CheckBox>(main, "checkBoxAutoConv");
+			autoConv.Checked = false;
+			TestUtil.Call(main, "checkBoxAutoConv_Click", null, EventArgs.Empty);
+			return autoConv.Checked;
+		}
+
 		[Fact]
 		public void CropToATypedRectangle()
 		{
@@ -65,6 +77,7 @@ namespace SView5.Tests
 				Answer(1, 1, 2, 2);
 				checkBoxArea.Checked = true;
 				Assert.Equal("1 / 1: 2 x 2", TestUtil.Get<Label>(main, "labelAreaPos").Text);
+				Assert.True(HasArea(main));
 
 				// Digi paint takes every byte below 43 to 0: only the area's do.
 				TestUtil.Call(main, "digipaintToolStripMenuItem_Click", null, EventArgs.Empty);
@@ -76,7 +89,7 @@ namespace SView5.Tests
 				}
 
 				checkBoxArea.Checked = false;
-				Assert.True(System.Reflection.Pointer.Unbox(TestUtil.Get<object>(main, "area")) == null);
+				Assert.False(HasArea(main));
 				Assert.Equal("", TestUtil.Get<Label>(main, "labelAreaPos").Text);
 			}
 		}
@@ -92,7 +105,7 @@ namespace SView5.Tests
 				Answer(0, 0, 4, 3);
 				checkBoxArea.Checked = true;
 				Assert.False(checkBoxArea.Checked);
-				Assert.True(System.Reflection.Pointer.Unbox(TestUtil.Get<object>(main, "area")) == null);
+				Assert.False(HasArea(main));
 			}
 		}
 
