@@ -5,19 +5,161 @@ namespace SView5
 {
 	public partial class DialogLayerMerge : Form
 	{
+		/// <summary>
+		/// Shows the layers' newest undo steps as thumbnails and merges the selected ones over the
+		/// foreground. After OK (_exit 0) the caller owns _result.
+		/// </summary>
 		public unsafe void ShowDialogP(SV_GfxBuffer* fore, string progdir, string envdir, string homedir, string appdir,
 			string[] layerNames, int[] undoCounts)
 		{
+			_gfxb = fore;
+			this.progdir = progdir;
+			this.envdir = envdir;
+			this.appdir = appdir;
+			tmpdir = homedir;
+			_n_layer = layerNames;
+			_n_count = undoCounts;
 			_exit = 1;
+
+			// The alpha handlers stay quiet while the thumbnails set each layer's alpha choice.
+			initimg = 0;
+			for (int i = 0; i < 8; i++)
+				if (_n_layer[i] != null)
+					UpdateLayerPreview(tmpdir + "undo" + _n_layer[i] + "_" + (_n_count[i] - 1) + ".tmp", i);
+
+			// Called from another layer, the foreground is that layer, which the merge takes as
+			// one of layers 1 to 7; the bottom of the merge is then layer 0's newest step.
+			if (_active != 0)
+			{
+				LoadLayerFile(0);
+				if (_refgfxb != null)
+					_gfxb = _refgfxb;
+				_refgfxb = null;
+			}
+
+			NewDest();
+			initimg = 1;
+			UpdatePreview();
+
+			ShowDialog();
+
+			if (_gfxb != fore)
+				Module1.SVSUP_FreeGfxBuffer(_gfxb);
 		}
 
 		private unsafe uint LoadFile(sbyte* fileName)
 		{
-			return SVError.SV_ERROR_NOT_SUPPORTED;
+			SV_GfxBuffer* gfxb;
+			uint err = Module1.SVSUP_LoadGfxBuffer(fileName, &gfxb);
+
+			_refgfxb = gfxb;
+
+			return err;
 		}
 
-		private void UpdatePreview(int index, string loadname)
+		/// <summary>
+		/// Blends layer index + 1 (its step file loadname) over _dest with the layer's fixed
+		/// opacity, or its own alpha when "Alpha from Source" is ticked, and shows _dest. The first
+		/// selected layer of a pass starts _dest again from the foreground.
+		/// </summary>
+		private unsafe void UpdatePreview(int index, string loadname)
 		{
+			int layer = index + 1;
+			SV_GfxBuffer* refgfxb;
+			float* d = stackalloc float[3];
+			float* l = stackalloc float[3];
+
+			int first = 1;
+			for (int j = 1; j < layer; j++)
+				if (_n_layer[j] != null && ((CheckBox)Controls["checkLayer" + j]).Checked)
+					first = 0;
+			if (first == 1 || _dest == null)
+				NewDest();
+
+			_loadsel = layer;
+			_userblend = (int)((NumericUpDown)Controls["numericTransparency" + layer]).Value;
+			_sourcealpha = ((CheckBox)Controls["checkBoxSourceAlpha" + layer]).Checked ? 1 : 0;
+			_useralpha = 1 - _sourcealpha;
+
+			sbyte* c_name = Module1._stringtochar(loadname);
+			uint err = (c_name != null) ? LoadFile(c_name) : 3;
+			if (c_name != null) { Module1._freechar(c_name); }
+			if (err != 0)
+			{
+				labelStatus.Text = "Error: " + Module1._chartostring(Module1.SVL_GetErrorString(err));
+				return;
+			}
+			refgfxb = _refgfxb;
+			_refgfxb = null;
+
+			// The layer lies at the top left corner; only the part over the foreground counts.
+			int w = Math.Min(refgfxb->w, _dest->w), h = Math.Min(refgfxb->h, _dest->h);
+			for (int y = 0; y < h; y++)
+				for (int x = 0; x < w; x++)
+				{
+					long pd = (long)y * _dest->w + x, pl = (long)y * refgfxb->w + x;
+					float a = (_sourcealpha != 0 && refgfxb->alpha != null) ? refgfxb->alpha[pl] / 65535f : _userblend / 255f;
+
+					GetRGB(_dest, pd, d);
+					GetRGB(refgfxb, pl, l);
+					for (int c = 0; c < 3; c++)
+						d[c] += (l[c] - d[c]) * a;
+					SetRGB(_dest, pd, d);
+				}
+			Module1.SVSUP_FreeGfxBuffer(refgfxb);
+
+			View vi = new View(_dest);
+			pictureBoxPreview.Image = vi._img;
+			vi.Dispose();
+		}
+
+		/// <summary>_dest as a copy of the foreground, at 24 bits or more.</summary>
+		private unsafe void NewDest()
+		{
+			float* rgb = stackalloc float[3];
+			long n = (long)_gfxb->w * _gfxb->h;
+
+			if (_dest != null) { Module1.SVSUP_FreeGfxBuffer(_dest); }
+			_dest = Module1.SVSUP_AllocGfxBuffer(_gfxb->width, _gfxb->height, (_gfxb->bits < 24) ? 24u : _gfxb->bits);
+			// The merge carries an (opaque) alpha plane: the caller strips it from the result.
+			Module1.SVSUP_AddAlpha(_dest);
+			for (long p = 0; p < n; p++)
+			{
+				GetRGB(_gfxb, p, rgb);
+				SetRGB(_dest, p, rgb);
+			}
+		}
+
+		/// <summary>Pixel p of b as red, green and blue from 0 to 1, at any depth.</summary>
+		private static unsafe void GetRGB(SV_GfxBuffer* b, long p, float* rgb)
+		{
+			for (int c = 0; c < 3; c++)
+			{
+				if (b->bits <= 8)
+					rgb[c] = b->palette[((byte*)b->data)[p] * 3 + c] / 255f;
+				else if (b->bits == 24)
+					rgb[c] = ((byte*)b->data)[p * 3 + c] / 255f;
+				else if (b->bits == 48)
+					rgb[c] = ((ushort*)b->data)[p * 3 + c] / 65535f;
+				else
+					rgb[c] = ((float*)b->data)[p * 3 + c];
+			}
+		}
+
+		/// <summary>Writes pixel p of a buffer of 24, 48 or 96 bits.</summary>
+		private static unsafe void SetRGB(SV_GfxBuffer* b, long p, float* rgb)
+		{
+			for (int c = 0; c < 3; c++)
+			{
+				float v = Math.Max(0f, Math.Min(1f, rgb[c]));
+
+				if (b->bits == 24)
+					((byte*)b->data)[p * 3 + c] = (byte)(v * 255f + 0.5f);
+				else if (b->bits == 48)
+					((ushort*)b->data)[p * 3 + c] = (ushort)(v * 65535f + 0.5f);
+				else
+					((float*)b->data)[p * 3 + c] = rgb[c];
+			}
 		}
 	}
 }
