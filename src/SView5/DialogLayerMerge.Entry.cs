@@ -66,8 +66,6 @@ namespace SView5
 		{
 			int layer = index + 1;
 			SV_GfxBuffer* refgfxb;
-			float* d = stackalloc float[3];
-			float* l = stackalloc float[3];
 
 			int first = 1;
 			for (int j = 1; j < layer; j++)
@@ -100,11 +98,11 @@ namespace SView5
 					long pd = (long)y * _dest->w + x, pl = (long)y * refgfxb->w + x;
 					float a = (_sourcealpha != 0 && refgfxb->alpha != null) ? refgfxb->alpha[pl] / 65535f : _userblend / 255f;
 
-					GetRGB(_dest, pd, d);
-					GetRGB(refgfxb, pl, l);
 					for (int c = 0; c < 3; c++)
-						d[c] += (l[c] - d[c]) * a;
-					SetRGB(_dest, pd, d);
+					{
+						float v = Module1.SVSUP_GetChannel(_dest, pd, c);
+						Module1.SVSUP_SetChannel(_dest, pd, c, v + (Module1.SVSUP_GetChannel(refgfxb, pl, c) - v) * a);
+					}
 				}
 			Module1.SVSUP_FreeGfxBuffer(refgfxb);
 
@@ -116,7 +114,6 @@ namespace SView5
 		/// <summary>_dest as a copy of the foreground, at 24 bits or more.</summary>
 		private unsafe void NewDest()
 		{
-			float* rgb = stackalloc float[3];
 			long n = (long)_gfxb->w * _gfxb->h;
 
 			if (_dest != null) { Module1.SVSUP_FreeGfxBuffer(_dest); }
@@ -124,42 +121,8 @@ namespace SView5
 			// The merge carries an (opaque) alpha plane: the caller strips it from the result.
 			Module1.SVSUP_AddAlpha(_dest);
 			for (long p = 0; p < n; p++)
-			{
-				GetRGB(_gfxb, p, rgb);
-				SetRGB(_dest, p, rgb);
-			}
-		}
-
-		/// <summary>Pixel p of b as red, green and blue from 0 to 1, at any depth.</summary>
-		private static unsafe void GetRGB(SV_GfxBuffer* b, long p, float* rgb)
-		{
-			for (int c = 0; c < 3; c++)
-			{
-				if (b->bits <= 8)
-					rgb[c] = b->palette[((byte*)b->data)[p] * 3 + c] / 255f;
-				else if (b->bits == 24)
-					rgb[c] = ((byte*)b->data)[p * 3 + c] / 255f;
-				else if (b->bits == 48)
-					rgb[c] = ((ushort*)b->data)[p * 3 + c] / 65535f;
-				else
-					rgb[c] = ((float*)b->data)[p * 3 + c];
-			}
-		}
-
-		/// <summary>Writes pixel p of a buffer of 24, 48 or 96 bits.</summary>
-		private static unsafe void SetRGB(SV_GfxBuffer* b, long p, float* rgb)
-		{
-			for (int c = 0; c < 3; c++)
-			{
-				float v = Math.Max(0f, Math.Min(1f, rgb[c]));
-
-				if (b->bits == 24)
-					((byte*)b->data)[p * 3 + c] = (byte)(v * 255f + 0.5f);
-				else if (b->bits == 48)
-					((ushort*)b->data)[p * 3 + c] = (ushort)(v * 65535f + 0.5f);
-				else
-					((float*)b->data)[p * 3 + c] = rgb[c];
-			}
+				for (int c = 0; c < 3; c++)
+					Module1.SVSUP_SetChannel(_dest, p, c, Module1.SVSUP_GetChannel(_gfxb, p, c));
 		}
 	}
 }
