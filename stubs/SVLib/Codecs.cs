@@ -39,6 +39,8 @@ namespace SView5
 			Thread.VolatileWrite(ref sv_update_progress, 3);
 			*result = SVSUP_LoadRaw(name);
 			if (*result == null)
+				*result = SVSUP_LoadPpm(name);
+			if (*result == null)
 				*result = LoadImage(name);
 			Thread.VolatileWrite(ref sv_value_progress, 100);
 			Thread.VolatileWrite(ref sv_update_progress, 2);
