@@ -118,8 +118,6 @@ namespace SView5
 
 			if (_dest != null) { Module1.SVSUP_FreeGfxBuffer(_dest); }
 			_dest = Module1.SVSUP_AllocGfxBuffer(_gfxb->width, _gfxb->height, (_gfxb->bits < 24) ? 24u : _gfxb->bits);
-			// The merge carries an (opaque) alpha plane: the caller strips it from the result.
-			Module1.SVSUP_AddAlpha(_dest);
 			for (long p = 0; p < n; p++)
 				for (int c = 0; c < 3; c++)
 					Module1.SVSUP_SetChannel(_dest, p, c, Module1.SVSUP_GetChannel(_gfxb, p, c));
