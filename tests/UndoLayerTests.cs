@@ -88,7 +88,7 @@ namespace SView5.Tests
 			}
 		}
 
-		/// <summary>Layer 0 is base, layer 1 is layer; the merge runs from layer 1 as the user does.</summary>
+		/// <summary>bottom on layer 0, layer on layer 1, then the merge from layer 1 with the answer.</summary>
 		static void Merge(SV_GfxBuffer* bottom, SV_GfxBuffer* layer, Action<DialogLayerMerge> answer, Action check)
 		{
 			using (Main main = TestUtil.NewMain())
