@@ -84,6 +84,7 @@ namespace SView5.Tests
 				TestUtil.Call(main, "LayerX_Click", null, EventArgs.Empty);
 				Assert.Equal(10, Pixel(0));
 				Assert.Null(TestUtil.Get<string[]>(main, "l_atomstr")[1]);
+				Assert.True(TestUtil.Get<CheckBox>(main, "checkBoxUndo").Enabled);
 				Assert.False(File.Exists((string)TestUtil.Call(main, "UndoFileName", atom1, 0)));
 			}
 		}

@@ -898,6 +898,8 @@ namespace SView5
 			Layer0_Click(sender, e);
 
 			DeleteLayer(new_layer);
+			// Counted again now that the layer is gone, so undo can be turned off with the last one.
+			ClearEmptyLayers();
 		}
 
 		private unsafe void LayerEdit_Click(object sender, EventArgs e)
