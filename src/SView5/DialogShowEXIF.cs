@@ -1,12 +1,51 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Text;
 using System.Windows.Forms;
 
 namespace SView5
 {
+	/// <summary>Lists the image's EXIF tags, its comment and the sizes of the other metadata blocks.</summary>
 	public unsafe class DialogShowEXIF : Form
 	{
+		public TextBox textBoxInfo = new TextBox();
+
 		public void ShowDialogP(SVOSpecialInfo* meta, SVClass* svclass, string atomstr, int autoCM, string progdir)
 		{
+			List<string> lines = Module1.SVSUP_ExifLines(meta->exif_data);
+			if (lines.Count == 0)
+				lines.Add("No EXIF tags");
+			byte[] comment = Module1.SVSUP_GetVec(meta->jpeg_comment_text);
+			if (comment != null)
+				lines.Add("Comment: " + Encoding.UTF8.GetString(comment).TrimEnd('\0'));
+			lines.Add("");
+			AddSize(lines, "EXIF", meta->exif_data);
+			AddSize(lines, "XMP", meta->image_xmp_data);
+			AddSize(lines, "IPTC", meta->iptc_data);
+			AddSize(lines, "ICC profile", meta->cms_data);
+
+			Text = "EXIF/IPTC";
+			ClientSize = new Size(420, 360);
+			textBoxInfo.Multiline = true;
+			textBoxInfo.ReadOnly = true;
+			textBoxInfo.ScrollBars = ScrollBars.Vertical;
+			textBoxInfo.Dock = DockStyle.Fill;
+			textBoxInfo.Lines = lines.ToArray();
+			Button ok = new Button();
+			ok.Text = "OK";
+			ok.Dock = DockStyle.Bottom;
+			ok.DialogResult = DialogResult.OK;
+			Controls.Add(textBoxInfo);
+			Controls.Add(ok);
+			AcceptButton = ok;
+			ShowDialog();
+		}
+
+		static void AddSize(List<string> lines, string name, uint handle)
+		{
+			byte[] data = Module1.SVSUP_GetVec(handle);
+			lines.Add(name + ": " + (data == null ? "none" : data.Length + " bytes"));
 		}
 	}
 }
