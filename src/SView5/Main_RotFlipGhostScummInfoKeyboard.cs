@@ -919,14 +919,14 @@ void fixOrientationToolStripMenuItem_Click(object sender, System.EventArgs e) {
 						flipXLeftToRightToolStripMenuItem_Click(null,null);
 						break;
 					case 6:
-						rotDeg270ToolStripMenuItem_Click(null,null);
+						rotDeg90ToolStripMenuItem_Click(null,null);
 						break;
 					case 7:
 						rotDeg270ToolStripMenuItem_Click(null,null);
 						flipXLeftToRightToolStripMenuItem_Click(null,null);
 						break;
 					case 8:
-						rotDeg90ToolStripMenuItem_Click(null,null);
+						rotDeg270ToolStripMenuItem_Click(null,null);
 						break;
 						}
 				undoskip = 0;

@@ -22,6 +22,8 @@ namespace SView5
 			uint ret = SVSUP_LoadGfxBuffer(fileName, &b);
 			if (ret == 0)
 				SV_SetGfxBuffer(b);
+			if (ret == 0)
+				SVSUP_ReadMetaData(_chartostring(fileName), flags);
 			return ret;
 		}
 
@@ -217,7 +219,7 @@ namespace SView5
 
 		/// <summary>
 		/// Writes the current image with the writer svoWrite; the low byte of flags is the
-		/// sub-format. Metadata (info) is not written: Mono's GDI+ encoders write none.
+		/// sub-format. Flag 0x100 writes info's metadata blocks into the file (SVSUP_WriteMetaData).
 		/// </summary>
 		public static uint SV_Save(sbyte* fileName, uint flags, SVOSpecialInfo* info)
 		{
@@ -236,7 +238,7 @@ namespace SView5
 				using (Bitmap bm = SVSUP_ToBitmap(b, alpha, FormatPalette[o->index] && !alpha))
 				using (FileStream fs = File.Create(_chartostring(fileName)))
 					bm.Save(fs, codec, o->subformat[flags & 0xff].value != 0 ? p : null);
-				return 0;
+				return (flags & 0x100) != 0 && info != null ? SVSUP_WriteMetaData(_chartostring(fileName), info) : 0;
 			}
 			catch (Exception)
 			{

@@ -74,43 +74,58 @@ namespace SView5
 		}
 
 		/// <summary>
-		/// Reads the metadata of a loaded file as the current (linked) metadata: the JPEG segments
-		/// or PNG chunks of the file, then what img's property items add (orientation, profile, XMP,
-		/// IPTC). img may be null.
+		/// After a load: drops the metadata before, and with flags bit 0 reads the file's as the
+		/// current (linked) metadata: the JPEG segments or PNG chunks, or for other formats the
+		/// property items System.Drawing gives (orientation, profile, XMP, IPTC).
 		/// </summary>
-		public static void SVSUP_ReadMetaData(System.Drawing.Image img, string fileName)
+		public static void SVSUP_ReadMetaData(string fileName, uint flags)
 		{
 			SV_StripMetaData();
+			if ((flags & 1) == 0)
+				return;
 			SVOSpecialInfo m = new SVOSpecialInfo();
 			byte[] f = File.ReadAllBytes(fileName);
 			if (f.Length > 4 && f[0] == 0xFF && f[1] == 0xD8)
 				ReadJpegMeta(f, &m);
 			else if (f.Length > 8 && f[0] == 0x89 && f[1] == 'P')
 				ReadPngMeta(f, &m);
-			int orient = 0;
+			else
+				ReadPropertyItems(f, &m);
+			int orient = m.rotateindex;
 			ExifWalk(SVSUP_GetVec(m.exif_data), (e, le, tag, type, count, off) =>
 			{
 				if (tag == 0x0112)
 					orient = U16(e, off, le);
 			});
 			m.rotateindex = orient;
-			if (img != null)
-				foreach (System.Drawing.Imaging.PropertyItem p in img.PropertyItems)
-				{
-					if (p.Id == 0x0112 && m.rotateindex == 0)
-						m.rotateindex = p.Value[0] | p.Value[1] << 8;
-					else if (p.Id == 0x8773 && m.cms_data == 0)
-						m.cms_data_size = SetBlock(&m.cms_data, p.Value);
-					else if (p.Id == 0x02bc && m.image_xmp_data == 0)
-						m.image_xmp_data_len = SetBlock(&m.image_xmp_data, p.Value);
-					else if (p.Id == 0x83bb && m.iptc_data == 0)
-						SetBlock(&m.iptc_data, p.Value);
-				}
 			if (m.exif_data != 0 || m.image_xmp_data != 0 || m.iptc_data != 0 || m.jpeg_comment_text != 0 ||
 				m.cms_data != 0 || m.rotateindex != 0)
 			{
 				meta = NewMeta(m);
 				metaLinked = 1;
+			}
+		}
+
+		static void ReadPropertyItems(byte[] f, SVOSpecialInfo* m)
+		{
+			try
+			{
+				using (System.Drawing.Image img = System.Drawing.Image.FromStream(new MemoryStream(f), false, false))
+					foreach (System.Drawing.Imaging.PropertyItem p in img.PropertyItems)
+					{
+						if (p.Id == 0x0112)
+							m->rotateindex = p.Value[0] | p.Value[1] << 8;
+						else if (p.Id == 0x8773)
+							m->cms_data_size = SetBlock(&m->cms_data, p.Value);
+						else if (p.Id == 0x02bc)
+							m->image_xmp_data_len = SetBlock(&m->image_xmp_data, p.Value);
+						else if (p.Id == 0x83bb)
+							SetBlock(&m->iptc_data, p.Value);
+					}
+			}
+			catch (Exception)
+			{
+				// not an image System.Drawing reads (a raw dump, PPM): no metadata
 			}
 		}
 
