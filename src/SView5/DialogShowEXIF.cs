@@ -39,6 +39,7 @@ namespace SView5
 			Controls.Add(textBoxInfo);
 			Controls.Add(ok);
 			AcceptButton = ok;
+			ActiveControl = ok;
 			ShowDialog();
 		}
 

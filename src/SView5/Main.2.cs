@@ -27,6 +27,7 @@ namespace SView5
             buttonCM.Enabled = false;
             buttonCMApply.Enabled = false;
             buttonCMStrip.Enabled = false;
+            buttonICCInfo.Visible = false;
 
             if (gfxb != null)
             {
