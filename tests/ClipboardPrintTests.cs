@@ -63,7 +63,7 @@ namespace SView5.Tests
 				b = Black();
 				TestUtil.Call(main, "pasteToolStripAlphaMenuItem_Click", null, EventArgs.Empty);
 				Assert.Equal(255, ((byte*)b->data)[0]);
-				Assert.Equal(102 * 257, b->alpha[0], 300);
+				Assert.InRange(b->alpha[0], 102 * 257 - 300, 102 * 257 + 300);
 
 				b = Black();
 				TestUtil.Call(main, "pasteToolStripAlphaBlendMenuItem_Click", null, EventArgs.Empty);
