@@ -78,11 +78,11 @@ namespace SView5.Tests
 		}
 
 		[Fact]
-		public void PrintPageDrawsTheImage()
+		public void PrintPageDrawsTheImageIntoTheMargins()
 		{
 			using (Main main = TestUtil.NewMain())
 			{
-				SV_GfxBuffer* b = Black();
+				Module1.SV_SetGfxBuffer(Module1.SVSUP_AllocGfxBuffer(40, 20, 24));
 				PrintDocument doc = TestUtil.Get<PrintDocument>(main, "printDocumentFile");
 				PreviewPrintController preview = new PreviewPrintController();
 				doc.PrintController = preview;
@@ -90,9 +90,11 @@ namespace SView5.Tests
 				doc.Print();
 				using (Bitmap page = new Bitmap(preview.GetPreviewPageInfo()[0].Image))
 				{
+					// The black 2:1 picture fills the margins' width, from their top down to half the width.
 					Rectangle m = doc.DefaultPageSettings.Bounds;
-					Assert.Equal(Color.FromArgb(255, 0, 0, 0), page.GetPixel(page.Width / 4, page.Height / 10 + 20));
-					Assert.Equal(Color.FromArgb(255, 255, 255, 255), page.GetPixel(page.Width / 2, page.Height - 5));
+					m.Inflate(-100, -100);
+					Assert.Equal(Color.FromArgb(255, 0, 0, 0), page.GetPixel(m.X + m.Width / 2, m.Y + m.Width / 4));
+					Assert.Equal(Color.FromArgb(255, 255, 255, 255), page.GetPixel(m.X + m.Width / 2, m.Y + m.Width / 2 + 50));
 				}
 			}
 		}

@@ -97,6 +97,7 @@ namespace SView5
 			valcombos = 1;
 
 			RegisterNavigationHotKeys();
+			RegisterScreenshotHotKey();
 		}
 
 		/// <summary>Gives back what StartUp took: the atoms, this instance's files, the library's buffers.</summary>
