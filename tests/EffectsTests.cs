@@ -98,6 +98,28 @@ namespace SView5.Tests
 		}
 
 		[Fact]
+		public void RedEyeFixLowersRedOnlyInsideTheArea()
+		{
+			using (Main main = TestUtil.NewMain())
+			{
+				// Red eyes (200, 20, 20) at 0 and 1, a skin tone (200, 150, 150) at 2; the area is 1..2.
+				Image(3, 1, i => 200);
+				byte* p = (byte*)Module1.SV_GetGfxBuffer()->data;
+				p[1] = p[2] = p[4] = p[5] = 20;
+				p[7] = p[8] = 150;
+				TestUtil.Call(main, "UpdatePreview", 0, null);
+				TestUtil.OnDialog<DialogAreaSelect>(d =>
+				{
+					TestUtil.Get<NumericUpDown>(d, "numericL").Value = 1;
+					TestUtil.Get<NumericUpDown>(d, "numericW").Value = 2;
+					TestUtil.Get<Button>(d, "buttonOK").PerformClick();
+				});
+				Click(main, "redEyeFixToolStripMenuItem_Click");
+				Assert.Equal(new[] { 200, 20, 200 }, new[] { Red(0), Red(1), Red(2) });
+			}
+		}
+
+		[Fact]
 		public void OperatorListRunsTheChosenOperatorAndCancelRunsNone()
 		{
 			using (Main main = TestUtil.NewMain())
