@@ -85,6 +85,9 @@ namespace SView5
 					img = small;
 				}
 				pictureBoxPreview.Image = img;
+				// A marked area keeps its frame on the new picture.
+				if (area != null)
+					AreaToggleRefresh();
 			}
 
 			if (old != null)
