@@ -21,7 +21,9 @@ namespace SView5
 			picture.Dock = DockStyle.Fill;
 			picture.SizeMode = PictureBoxSizeMode.Zoom;
 			picture.BackColor = Color.Black;
-			picture.Image = _img;
+			// Mono's picture box draws nothing for a 24-bit bitmap at its own size, so the viewer
+			// shows a 32-bit copy.
+			picture.Image = new Bitmap(_img);
 			picture.Click += new EventHandler(this.dia_Close);
 			this.Controls.Add(picture);
 			this.Text = next != null ? "SView5 - next: " + Path.GetFileName(next) : "SView5";
@@ -49,6 +51,7 @@ namespace SView5
 			this._diastop = 0;
 			this.ShowDialog();
 			timer.Dispose();
+			picture.Image.Dispose();
 			diaval[4] = this._diastop;
 		}
 
