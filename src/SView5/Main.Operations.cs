@@ -9,8 +9,8 @@ namespace SView5
 		/// Runs operator op on source. An undo step comes first when undo is on and not skipped.
 		/// With an area selected and area conversion on, an operation on the current image or on
 		/// the area runs on the area and the result is written back at areaL, areaT. Otherwise the result goes
-		/// to *dest when dest is given, else it becomes the current image. Returns the library's
-		/// error code, 0 = ok.
+		/// to *dest when dest is given, else it becomes the current image, and the status line
+		/// names the operation. Returns the library's error code, 0 = ok.
 		/// </summary>
 		unsafe private UInt32 DoOperation(SV_GfxBuffer* source, SV_GfxBuffer** dest, Int32 op, SVConfig* config)
 		{
@@ -49,6 +49,7 @@ namespace SView5
 			modified = 1;
 			UpdatePreview(0, null);
 			UpdateImageInfo(Module1.SV_GetGfxBuffer(), null);
+			labelStatus.Text = Module1.SV_GetOperators().Find(o => o.number == op).name + TXT_OPERATION_SUCCESS;
 			return 0;
 		}
 
