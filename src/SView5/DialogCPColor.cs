@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -10,7 +9,7 @@ namespace SView5
 	/// Colour analyzer: the distinct colours of an image buffer, the most frequent ones and the
 	/// minimum, maximum and mean of each channel.
 	/// </summary>
-	public unsafe class DialogCPColor : Form
+	public unsafe class DialogCPColor : DialogText
 	{
 		private static readonly string[] ChannelNames = { "Red", "Green", "Blue", "Alpha" };
 
@@ -28,15 +27,6 @@ namespace SView5
 			{
 				return (int)(R * 0x9E3779B1u ^ G * 0x85EBCA77u ^ B * 0xC2B2AE3Du);
 			}
-		}
-
-		private TextBox textBoxInfo;
-
-		private Button buttonOK;
-
-		public DialogCPColor()
-		{
-			this.InitializeComponent();
 		}
 
 		/// <summary>
@@ -93,46 +83,12 @@ namespace SView5
 				text += "  " + ChannelNames[c] + ": " + min[c].ToString("0.####") + ", " + max[c].ToString("0.####")
 					+ ", " + (sum[c] / pixels).ToString("0.####") + "\r\n";
 
-			this.textBoxInfo.Text = text;
-			base.ShowDialog();
+			ShowText("Colour Analyzer", text, 420);
 		}
 
 		private static string Value(uint raw, uint bits)
 		{
 			return bits == 96 ? (*(float*)&raw).ToString("0.####") : raw.ToString();
-		}
-
-		private void InitializeComponent()
-		{
-			this.textBoxInfo = new TextBox();
-			this.buttonOK = new Button();
-			base.SuspendLayout();
-			this.textBoxInfo.Location = new Point(12, 12);
-			this.textBoxInfo.Multiline = true;
-			this.textBoxInfo.Name = "textBoxInfo";
-			this.textBoxInfo.ReadOnly = true;
-			this.textBoxInfo.ScrollBars = ScrollBars.Both;
-			this.textBoxInfo.Size = new Size(460, 380);
-			this.textBoxInfo.TabIndex = 1;
-			this.textBoxInfo.WordWrap = false;
-			this.buttonOK.DialogResult = DialogResult.OK;
-			this.buttonOK.Location = new Point(398, 402);
-			this.buttonOK.Name = "buttonOK";
-			this.buttonOK.Size = new Size(74, 23);
-			this.buttonOK.TabIndex = 0;
-			this.buttonOK.Text = "OK";
-			this.buttonOK.UseVisualStyleBackColor = true;
-			this.AcceptButton = this.buttonOK;
-			this.AutoScaleDimensions = new SizeF(6f, 13f);
-			this.AutoScaleMode = AutoScaleMode.Font;
-			base.ClientSize = new Size(484, 437);
-			base.Controls.Add(this.textBoxInfo);
-			base.Controls.Add(this.buttonOK);
-			this.FormBorderStyle = FormBorderStyle.Fixed3D;
-			base.Name = "DialogCPColor";
-			this.Text = "Colour Analyzer";
-			base.ResumeLayout(false);
-			base.PerformLayout();
 		}
 	}
 }

@@ -1,16 +1,13 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 
 namespace SView5
 {
 	/// <summary>Lists the image's EXIF tags, its comment and the sizes of the other metadata blocks.</summary>
-	public unsafe class DialogShowEXIF : Form
+	public unsafe class DialogShowEXIF : DialogText
 	{
-		public TextBox textBoxInfo = new TextBox();
-
 		public void ShowDialogP(SVOSpecialInfo* meta, SVClass* svclass, string atomstr, int autoCM, string progdir)
 		{
 			List<string> lines = Module1.SVSUP_ExifLines(meta->exif_data);
@@ -25,22 +22,7 @@ namespace SView5
 			AddSize(lines, "IPTC", meta->iptc_data);
 			AddSize(lines, "ICC profile", meta->cms_data);
 
-			Text = "EXIF/IPTC";
-			ClientSize = new Size(420, 360);
-			textBoxInfo.Multiline = true;
-			textBoxInfo.ReadOnly = true;
-			textBoxInfo.ScrollBars = ScrollBars.Vertical;
-			textBoxInfo.Dock = DockStyle.Fill;
-			textBoxInfo.Lines = lines.ToArray();
-			Button ok = new Button();
-			ok.Text = "OK";
-			ok.Dock = DockStyle.Bottom;
-			ok.DialogResult = DialogResult.OK;
-			Controls.Add(textBoxInfo);
-			Controls.Add(ok);
-			AcceptButton = ok;
-			ActiveControl = ok;
-			ShowDialog();
+			ShowText("EXIF/IPTC", string.Join("\r\n", lines), 360);
 		}
 
 		static void AddSize(List<string> lines, string name, uint handle)
