@@ -62,10 +62,10 @@ namespace SView5
 		}
 
 		/// <summary>
-		/// Runs op on the current image with a config of bits and mode, released afterwards; an
-		/// error, or no image, goes to the status line. Returns the error code.
+		/// Runs op on the current image with a config of bits, mode and amount, released afterwards;
+		/// an error, or no image, goes to the status line. Returns the error code.
 		/// </summary>
-		unsafe private uint OperateCurrent(int op, int bits, int mode)
+		unsafe private uint OperateCurrent(int op, int bits, int mode, int amount = 0)
 		{
 			uint ret;
 			SV_GfxBuffer* gfx = Module1.SV_GetGfxBuffer();
@@ -74,6 +74,7 @@ namespace SView5
 				SVConfig* config = Module1.SVSUP_NewConfig();
 				config->bits = bits;
 				config->mode = mode;
+				config->amount = amount;
 				ret = DoOperation(gfx, op, config);
 				Module1.xc(config);
 			}
