@@ -88,14 +88,8 @@ namespace SView5
 		/// <summary>A copy of the rectangle (x, y, w, h) of src, with palette, flags and alpha.</summary>
 		public static SV_GfxBuffer* SVSUP_CropGfxBuffer(SV_GfxBuffer* src, int x, int y, int w, int h)
 		{
-			SV_GfxBuffer* d = SVSUP_AllocGfxBuffer((uint)w, (uint)h, src->bits);
+			SV_GfxBuffer* d = NewLike(src, w, h, src->bits);
 			int pb = SVSUP_PixelBytes(src);
-			for (int i = 0; i < 768; i++)
-				d->palette[i] = src->palette[i];
-			d->s0 = src->s0;
-			d->s1 = src->s1;
-			if (src->alpha != null)
-				SVSUP_AddAlpha(d);
 			for (int row = 0; row < h; row++)
 			{
 				Buffer.MemoryCopy((byte*)src->data + ((long)(y + row) * src->width + x) * pb,
