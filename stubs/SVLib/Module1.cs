@@ -162,7 +162,6 @@ namespace SView5
 			{ SVError.SV_ERROR_FILE_NOT_FOUND, "File not found" },
 			{ SVError.SV_ERROR_UNKNOWN_FORMAT, "Unknown or damaged file format" },
 			{ SVError.SV_ERROR_NAME, "Name could not be converted" },
-			{ SVError.SV_ERROR_MEMORY, "Not enough memory" },
 			{ SVError.SV_ERROR_WRITE, "Cannot write file" },
 			{ SVError.SV_ERROR_UNKNOWN_OPERATOR, "Unknown operator" },
 			{ SVError.SV_ERROR_PARAMETER, "Invalid parameter" },

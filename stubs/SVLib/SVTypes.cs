@@ -152,7 +152,6 @@ namespace SView5
 		public const uint SV_ERROR_FILE_NOT_FOUND = 1;
 		public const uint SV_ERROR_UNKNOWN_FORMAT = 2;
 		public const uint SV_ERROR_NAME = 3;
-		public const uint SV_ERROR_MEMORY = 4;
 		public const uint SV_ERROR_WRITE = 5;
 		public const uint SV_ERROR_UNKNOWN_OPERATOR = 6;
 		public const uint SV_ERROR_PARAMETER = 7;
