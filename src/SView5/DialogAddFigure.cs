@@ -29,8 +29,8 @@ namespace SView5
 		internal int _r;
 		internal int _g;
 		internal int _b;
-		/// <summary>1 while the controls are set from code, so their handlers do not redraw.</summary>
-		internal int _norefresh;
+		/// <summary>1 while the controls are set from code, so their handlers do not redraw; 1 until ShowDialogP has a buffer.</summary>
+		internal int _norefresh = 1;
 
 		public DialogAddFigure()
 		{
@@ -51,7 +51,7 @@ namespace SView5
 			checkSolid.AutoSize = true;
 			checkSolid.CheckedChanged += Changed;
 			Put(checkSolid, 553, 160, "Solid");
-			Put(numericPenWidth, 633, 158, "Border px");
+			Put(numericPenWidth, 613, 158, "Border px");
 			numericPenWidth.Minimum = 1;
 			buttonColor.Size = new Size(25, 25);
 			buttonColor.UseVisualStyleBackColor = false;
