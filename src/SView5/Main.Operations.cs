@@ -9,8 +9,8 @@ namespace SView5
 		/// Runs operator op on source. An undo step comes first when undo is on and not skipped.
 		/// With an area selected and area conversion on, an operation on the current image or on
 		/// the area runs on the area and the result is written back at areaL, areaT. Otherwise the result goes
-		/// to *dest when dest is given, else it becomes the current image. Returns the library's
-		/// error code, 0 = ok.
+		/// to *dest when dest is given, else it becomes the current image, and the status line
+		/// names the operation. Returns the library's error code, 0 = ok.
 		/// </summary>
 		unsafe private UInt32 DoOperation(SV_GfxBuffer* source, SV_GfxBuffer** dest, Int32 op, SVConfig* config)
 		{
@@ -49,6 +49,7 @@ namespace SView5
 			modified = 1;
 			UpdatePreview(0, null);
 			UpdateImageInfo(Module1.SV_GetGfxBuffer(), null);
+			labelStatus.Text = Module1.SV_GetOperators().Find(o => o.number == op).name + TXT_OPERATION_SUCCESS;
 			return 0;
 		}
 
@@ -61,10 +62,10 @@ namespace SView5
 		}
 
 		/// <summary>
-		/// Runs op on the current image with a config of bits and mode, released afterwards; an
-		/// error, or no image, goes to the status line. Returns the error code.
+		/// Runs op on the current image with a config of bits, mode and amount, released afterwards;
+		/// an error, or no image, goes to the status line. Returns the error code.
 		/// </summary>
-		unsafe private uint OperateCurrent(int op, int bits, int mode)
+		unsafe private uint OperateCurrent(int op, int bits, int mode, int amount = 0)
 		{
 			uint ret;
 			SV_GfxBuffer* gfx = Module1.SV_GetGfxBuffer();
@@ -73,6 +74,7 @@ namespace SView5
 				SVConfig* config = Module1.SVSUP_NewConfig();
 				config->bits = bits;
 				config->mode = mode;
+				config->amount = amount;
 				ret = DoOperation(gfx, op, config);
 				Module1.xc(config);
 			}

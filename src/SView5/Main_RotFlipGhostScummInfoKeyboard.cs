@@ -485,7 +485,9 @@ void cropToolStripMenuItem_Click(object sender, System.EventArgs e)
     	    	 crW = AreaSelectDialog.numW;
     	    	 crH = AreaSelectDialog.numH;
 
+		    modified = 1;
 		    UpdatePreview(0, null);
+		    UpdateImageInfo(Module1.SV_GetGfxBuffer(), null);
  		    String cm = ", ";
     	    	    labelStatus.Text = TXT_CROP_SECTION + " " + crL + cm + crT + cm + crW + cm + crH;
     	    	}
@@ -919,14 +921,14 @@ void fixOrientationToolStripMenuItem_Click(object sender, System.EventArgs e) {
 						flipXLeftToRightToolStripMenuItem_Click(null,null);
 						break;
 					case 6:
-						rotDeg270ToolStripMenuItem_Click(null,null);
+						rotDeg90ToolStripMenuItem_Click(null,null);
 						break;
 					case 7:
 						rotDeg270ToolStripMenuItem_Click(null,null);
 						flipXLeftToRightToolStripMenuItem_Click(null,null);
 						break;
 					case 8:
-						rotDeg90ToolStripMenuItem_Click(null,null);
+						rotDeg270ToolStripMenuItem_Click(null,null);
 						break;
 						}
 				undoskip = 0;
