@@ -171,8 +171,8 @@ namespace SView5
 		static readonly uint[] FormatFeatures =
 		{
 			SVCodecFeatures.SVF_ACCEPT_24_BIT,
-			SVCodecFeatures.SVF_ACCEPT_24_BIT | SVCodecFeatures.SVF_ACCEPT_ALPHA,
-			SVCodecFeatures.SVF_ACCEPT_24_BIT,
+			SVCodecFeatures.SVF_ACCEPT_24_BIT | SVCodecFeatures.SVF_ACCEPT_ALPHA | SVCodecFeatures.SVF_ACCEPT_METADATA,
+			SVCodecFeatures.SVF_ACCEPT_24_BIT | SVCodecFeatures.SVF_ACCEPT_METADATA,
 			0,
 			SVCodecFeatures.SVF_ACCEPT_24_BIT | SVCodecFeatures.SVF_ACCEPT_ALPHA,
 		};

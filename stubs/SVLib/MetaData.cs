@@ -84,13 +84,21 @@ namespace SView5
 			if ((flags & 1) == 0)
 				return;
 			SVOSpecialInfo m = new SVOSpecialInfo();
-			byte[] f = File.ReadAllBytes(fileName);
-			if (f.Length > 4 && f[0] == 0xFF && f[1] == 0xD8)
-				ReadJpegMeta(f, &m);
-			else if (f.Length > 8 && f[0] == 0x89 && f[1] == 'P')
-				ReadPngMeta(f, &m);
-			else
-				ReadPropertyItems(f, &m);
+			try
+			{
+				byte[] f = File.ReadAllBytes(fileName);
+				if (f.Length > 4 && f[0] == 0xFF && f[1] == 0xD8)
+					ReadJpegMeta(f, &m);
+				else if (f.Length > 8 && f[0] == 0x89 && f[1] == 'P')
+					ReadPngMeta(f, &m);
+				else
+					ReadPropertyItems(f, &m);
+			}
+			catch (Exception)
+			{
+				// a damaged block, or a file System.Drawing does not read (a raw dump, PPM): the
+				// blocks read so far are kept
+			}
 			int orient = m.rotateindex;
 			ExifWalk(SVSUP_GetVec(m.exif_data), (e, le, tag, type, count, off) =>
 			{
@@ -108,25 +116,18 @@ namespace SView5
 
 		static void ReadPropertyItems(byte[] f, SVOSpecialInfo* m)
 		{
-			try
-			{
-				using (System.Drawing.Image img = System.Drawing.Image.FromStream(new MemoryStream(f), false, false))
-					foreach (System.Drawing.Imaging.PropertyItem p in img.PropertyItems)
-					{
-						if (p.Id == 0x0112)
-							m->rotateindex = p.Value[0] | p.Value[1] << 8;
-						else if (p.Id == 0x8773)
-							m->cms_data_size = SetBlock(&m->cms_data, p.Value);
-						else if (p.Id == 0x02bc)
-							m->image_xmp_data_len = SetBlock(&m->image_xmp_data, p.Value);
-						else if (p.Id == 0x83bb)
-							SetBlock(&m->iptc_data, p.Value);
-					}
-			}
-			catch (Exception)
-			{
-				// not an image System.Drawing reads (a raw dump, PPM): no metadata
-			}
+			using (System.Drawing.Image img = System.Drawing.Image.FromStream(new MemoryStream(f), false, false))
+				foreach (System.Drawing.Imaging.PropertyItem p in img.PropertyItems)
+				{
+					if (p.Id == 0x0112)
+						m->rotateindex = p.Value[0] | p.Value[1] << 8;
+					else if (p.Id == 0x8773)
+						m->cms_data_size = SetBlock(&m->cms_data, p.Value);
+					else if (p.Id == 0x02bc)
+						m->image_xmp_data_len = SetBlock(&m->image_xmp_data, p.Value);
+					else if (p.Id == 0x83bb)
+						SetBlock(&m->iptc_data, p.Value);
+				}
 		}
 
 		static uint SetBlock(uint* handle, byte[] data)
@@ -264,7 +265,14 @@ namespace SView5
 					PngChunk(o, "eXIf", exif);
 				if (xmp != null)
 					PngChunk(o, "iTXt", Concat(Encoding.ASCII.GetBytes("XML:com.adobe.xmp\0\0\0\0\0"), xmp));
-				o.Write(f, 33, f.Length - 33);
+				// The encoder's own colour space chunks give way to the profile.
+				for (int at = 33, len; at + 12 <= f.Length; at += len + 12)
+				{
+					len = f[at] << 24 | f[at + 1] << 16 | f[at + 2] << 8 | f[at + 3];
+					string type = Encoding.ASCII.GetString(f, at + 4, 4);
+					if (icc == null || (type != "sRGB" && type != "gAMA" && type != "cHRM"))
+						o.Write(f, at, Math.Min(len + 12, f.Length - at));
+				}
 			}
 			else
 				return 0;

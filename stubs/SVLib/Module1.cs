@@ -76,8 +76,6 @@ namespace SView5
 		{
 			if (gfxb == null)
 				return;
-			if (gfxb == current)
-				current = null;
 			if (gfxb->data != null)
 				Marshal.FreeHGlobal((IntPtr)gfxb->data);
 			if (gfxb->alpha != null)
@@ -106,7 +104,7 @@ namespace SView5
 			return SVSUP_CropGfxBuffer(src, 0, 0, src->w, src->h);
 		}
 
-		/// <summary>Writes part (same depth) into dest at (x, y), clipped to dest.</summary>
+		/// <summary>Writes part (same depth) into dest at (x, y), cut at dest's right and bottom edges.</summary>
 		public static void SVSUP_PasteGfxBuffer(SV_GfxBuffer* dest, SV_GfxBuffer* part, int x, int y)
 		{
 			int pb = SVSUP_PixelBytes(dest);

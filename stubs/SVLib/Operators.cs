@@ -63,7 +63,6 @@ namespace SView5
 				Op(SVOperators.SVP_MOSAIC, "Mosaic", OpMosaic);
 				Op(SVOperators.SVP_SCATTER, "Scatter", OpScatter);
 				Op(SVOperators.SVP_REDEYEFIX, "Red-eye fix", OpRedEyeFix);
-				Op(SVOperators.SVP_CROP, "Crop", OpCrop);
 				Op(SVOperators.SVP_HDR_BLEND, "HDR blend", OpHdrBlend);
 				Op(SVOperators.SVP_OIL_PAINT, "Oil paint", OpOilPaint);
 				Op(SVOperators.SVP_DIGI_PAINT, "Digi paint", OpDigiPaint);
@@ -101,16 +100,6 @@ namespace SView5
 		{
 			if (config != null)
 				Marshal.FreeHGlobal((IntPtr)config);
-		}
-
-		/// <summary>The rectangle config->x, y, w, h of src.</summary>
-		static uint OpCrop(SV_GfxBuffer* src, SVConfig* config, SV_GfxBuffer** result)
-		{
-			if (config == null || config->w <= 0 || config->h <= 0 || config->x < 0 || config->y < 0 ||
-				config->x + config->w > src->w || config->y + config->h > src->h)
-				return SVError.SV_ERROR_PARAMETER;
-			*result = SVSUP_CropGfxBuffer(src, config->x, config->y, config->w, config->h);
-			return 0;
 		}
 
 		/// <summary>

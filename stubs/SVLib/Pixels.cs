@@ -31,7 +31,7 @@ namespace SView5
 			v = Math.Min(Math.Max(v, 0f), 1f);
 			if (b->bits == 24)
 				((byte*)b->data)[i * 3 + c] = (byte)(v * 255f + 0.5f);
-			else
+			else if (b->bits == 48)
 				((ushort*)b->data)[i * 3 + c] = (ushort)(v * 65535f + 0.5f);
 		}
 

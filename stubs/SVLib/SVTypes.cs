@@ -99,7 +99,6 @@ namespace SView5
 		public int bits;
 		public int mode;
 		public int amount;
-		public int x, y, w, h;
 		public float f1, f2, f3, f4;
 		public SV_GfxBuffer* ref1;
 	}
@@ -139,7 +138,6 @@ namespace SView5
 		public const int SVP_MOSAIC = 23;
 		public const int SVP_SCATTER = 24;
 		public const int SVP_REDEYEFIX = 25;
-		public const int SVP_CROP = 26;
 		public const int SVP_HDR_BLEND = 27;
 		public const int SVP_OIL_PAINT = 42;
 		public const int SVP_DIGI_PAINT = 43;
