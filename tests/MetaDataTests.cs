@@ -133,13 +133,11 @@ namespace SView5.Tests
 		[Fact]
 		public void SaveWithMetadataWritesTheProfileAndTheFixedOrientation()
 		{
-			string png = Path.Combine(Path.GetTempPath(), "metatest.png");
 			using (Main main = Load(Jpeg(16, 8, (x, y) => Color.Gray, 6, true)))
 			{
 				Click(main, "fixOrientationToolStripMenuItem_Click");
-				// As Save does with "Save metadata" on: PNG writer, flag 0x100, the current metadata.
-				Module1.SV_GetSaveFormat(1);
-				Assert.Equal(0u, Module1.SV_Save(Module1._stringtochar(png), 0x100, Module1.SV_GetMetaData()));
+				TestUtil.Get<CheckBox>(main, "checkBoxMetaSave").Checked = true;
+				string png = TestUtil.SaveAs(main, "PNG", 0, "metatest.png");
 
 				TestUtil.Call(main, "LoadFile", png);
 				Assert.Equal((uint)new FileInfo(SwapProfile).Length, Module1.SV_GetMetaData()->cms_data_size);

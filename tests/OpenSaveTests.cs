@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -22,31 +21,6 @@ namespace SView5.Tests
 		static string Status(Main main)
 		{
 			return TestUtil.Get<Label>(main, "labelStatus").Text;
-		}
-
-		/// <summary>
-		/// Save As through the handler into a folder of the file's own, opened in the file dialog
-		/// with the file's name and accepted. Mono's file dialog makes thumbnails of the images in
-		/// its folder on a thread that can deadlock with a quick close, and lists the folder on
-		/// another that must finish first, so the folder is empty and the close waits a little.
-		/// </summary>
-		static string SaveAs(Main main, string format, int subFormat, string file)
-		{
-			string dir = Path.Combine(Path.GetTempPath(), "sv5_save_" + file);
-			if (Directory.Exists(dir))
-				Directory.Delete(dir, true);
-			Directory.CreateDirectory(dir);
-			TestUtil.Get<ComboBox>(main, "comboBoxFormat").Text = format;
-			TestUtil.Get<ComboBox>(main, "comboBoxSubFormat").SelectedIndex = subFormat;
-			TestUtil.Set(main, "saveRememberPath", dir);
-			TestUtil.Set(main, "saveRememberFile", file);
-			TestUtil.OnDialog<Form>(f =>
-			{
-				Thread.Sleep(500);
-				((Button)f.AcceptButton).PerformClick();
-			});
-			TestUtil.Call(main, "toolStripSave_Click", null, EventArgs.Empty);
-			return Path.Combine(dir, file);
 		}
 
 		[Fact]
@@ -115,7 +89,7 @@ namespace SView5.Tests
 
 				foreach (string format in new[] { "PNG", "JPEG", "BMP", "TIFF" })
 				{
-					string name = SaveAs(main, format, 0, "out." + format);
+					string name = TestUtil.SaveAs(main, format, 0, "out." + format);
 					Assert.Equal("Saving " + name + " done", Status(main));
 					using (Bitmap back = new Bitmap(name))
 					{
@@ -133,7 +107,7 @@ namespace SView5.Tests
 				Assert.Equal(0, TestUtil.Get<int>(main, "modified"));
 
 				// The sub-format reaches the writer: JPEG quality 25 gives a smaller file than 90.
-				string q25 = SaveAs(main, "JPEG", 3, "q25.jpeg");
+				string q25 = TestUtil.SaveAs(main, "JPEG", 3, "q25.jpeg");
 				Assert.True(new FileInfo(q25).Length < new FileInfo(Path.Combine(Path.GetTempPath(), "sv5_save_out.JPEG", "out.JPEG")).Length);
 			}
 		}

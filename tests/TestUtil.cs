@@ -1,6 +1,8 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -59,6 +61,31 @@ namespace SView5.Tests
 			if (startUp != null)
 				startUp.Invoke(main, null);
 			return main;
+		}
+
+		/// <summary>
+		/// Save As through the handler into a folder of the file's own, opened in the file dialog
+		/// with the file's name and accepted. Mono's file dialog makes thumbnails of the images in
+		/// its folder on a thread that can deadlock with a quick close, and lists the folder on
+		/// another that must finish first, so the folder is empty and the close waits a little.
+		/// </summary>
+		public static string SaveAs(Main main, string format, int subFormat, string file)
+		{
+			string dir = Path.Combine(Path.GetTempPath(), "sv5_save_" + file);
+			if (Directory.Exists(dir))
+				Directory.Delete(dir, true);
+			Directory.CreateDirectory(dir);
+			Get<ComboBox>(main, "comboBoxFormat").Text = format;
+			Get<ComboBox>(main, "comboBoxSubFormat").SelectedIndex = subFormat;
+			Set(main, "saveRememberPath", dir);
+			Set(main, "saveRememberFile", file);
+			OnDialog<Form>(f =>
+			{
+				Thread.Sleep(500);
+				((Button)f.AcceptButton).PerformClick();
+			});
+			Call(main, "toolStripSave_Click", null, EventArgs.Empty);
+			return Path.Combine(dir, file);
 		}
 
 		public static void Set(object target, string name, object value)

@@ -31,12 +31,12 @@ namespace SView5.Tests
 		{
 			using (Main main = TestUtil.NewMain())
 			{
-				SV_GfxBuffer* b = Grey(10);
-				Module1.SV_SetGfxBuffer(b);
-				TestUtil.Call(main, "AddUndoStep", (IntPtr)b);
+				Module1.SV_SetGfxBuffer(Grey(10, 20));
+				TestUtil.Call(main, "flipXLeftToRightToolStripMenuItem_Click", null, EventArgs.Empty);
 				string step = (string)TestUtil.Call(main, "UndoFileName", TestUtil.Get<string>(main, "atomstr"), 0);
 				Assert.True(File.Exists(step));
-				((byte*)b->data)[0] = 99;
+				Assert.Equal(20, Pixel(0));
+				Assert.Equal(1, TestUtil.Get<int>(main, "modified"));
 
 				TestUtil.Call(main, "undoToolStripMenuItem_Click", null, EventArgs.Empty);
 

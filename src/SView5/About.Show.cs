@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -48,10 +47,7 @@ namespace SView5
 
 		private void linkAndOthers_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
-			String Tag = linkLabelWebSite.Text;
-
-			if (Tag != null && Tag.StartsWith("http://") == true)
-				Process.Start(Tag);
+			linkLabelWebSite_LinkClicked(sender, e);
 		}
 	}
 }

@@ -97,12 +97,14 @@ namespace SView5
 				return;
 
 			View view = new View(gfxb, 1, checkBoxAutoCM.Checked ? 1 : 0);
-			Image img = view._img;
 			((IDisposable)view).Dispose();
 
-			Rectangle m = e.MarginBounds;
-			float scale = Math.Min((float)m.Width / img.Width, (float)m.Height / img.Height);
-			e.Graphics.DrawImage(img, m.X, m.Y, img.Width * scale, img.Height * scale);
+			using (Image img = view._img)
+			{
+				Rectangle m = e.MarginBounds;
+				float scale = Math.Min((float)m.Width / img.Width, (float)m.Height / img.Height);
+				e.Graphics.DrawImage(img, m.X, m.Y, img.Width * scale, img.Height * scale);
+			}
 			e.HasMorePages = false;
 		}
 

@@ -20,6 +20,8 @@ namespace SView5
 			}
 			else
 			{
+				// The 96-bit result replaces the whole image, so a marked area is cleared first.
+				checkBoxArea.Checked = false;
 				DialogSVOHdrBlend s1 = new DialogSVOHdrBlend();
 				s1.ShowDialogP(gfxb, progdir, loadRememberPath);
 

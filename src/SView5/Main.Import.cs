@@ -15,7 +15,7 @@ namespace SView5
 		{
 			string dcraw = null;
 			foreach (string dir in (Environment.GetEnvironmentVariable("PATH") ?? "").Split(Path.PathSeparator))
-				if (dir.Length > 0 && File.Exists(Path.Combine(dir, "dcraw")))
+				if (dcraw == null && dir.Length > 0 && File.Exists(Path.Combine(dir, "dcraw")))
 					dcraw = Path.Combine(dir, "dcraw");
 
 			if (dcraw == null)
@@ -36,11 +36,10 @@ namespace SView5
 			labelStatus.Refresh();
 
 			// dcraw -4 writes a linear 16-bit PPM to its standard output.
-			string ppm = Module1._chartostring(svclass->homedir) + "raw" + atomstr + ".ppm";
+			string ppm = svtemproot + "raw" + atomstr + ".ppm";
 			ProcessStartInfo psi = new ProcessStartInfo(dcraw, "-4 -c \"" + fileName + "\"");
 			psi.UseShellExecute = false;
 			psi.RedirectStandardOutput = true;
-			psi.RedirectStandardError = true;
 			using (Process p = Process.Start(psi))
 			using (FileStream fs = File.Create(ppm))
 			{
@@ -48,6 +47,7 @@ namespace SView5
 				p.WaitForExit();
 			}
 
+			checkBoxArea.Checked = false;
 			sbyte* name = Module1._stringtochar(ppm);
 			uint ret = Module1.SV_Load(name, 0);
 			Module1._freechar(name);

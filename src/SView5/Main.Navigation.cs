@@ -71,7 +71,8 @@ namespace SView5
 					if (ret != 0)
 						continue;
 
-					_diaview = new View(gfxb, checkBoxAlpha.Checked ? 1 : 0, checkBoxAutoCM.Checked ? 1 : 0);
+					// Colour management uses the current image's profile, not the slide's.
+					_diaview = new View(gfxb, checkBoxAlpha.Checked ? 1 : 0, 0);
 					Module1.SVSUP_FreeGfxBuffer(gfxb);
 					_dianext = i + 1 < files.Length ? files[i + 1].FullName : null;
 					ShowDiaThread();

@@ -6,11 +6,12 @@ namespace SView5
 	public partial class Main : Form
 	{
 		/// <summary>
-		/// Runs operator op on source. An undo step comes first when undo is on and not skipped.
-		/// With an area selected and area conversion on, an operation on the current image or on
-		/// the area runs on the area and the result is written back at areaL, areaT. Otherwise the result goes
-		/// to *dest when dest is given, else it becomes the current image, and the status line
-		/// names the operation. Returns the library's error code, 0 = ok.
+		/// Runs operator op on source. Unless dest is given: with an area selected and area
+		/// conversion on, an operation on the current image or on the area runs on the area and
+		/// the result is written back at areaL, areaT; else the result becomes the current image;
+		/// before either, an undo step stores the current image when undo is on and not skipped,
+		/// and after it the status line names the operation. With dest, the result goes to *dest.
+		/// Returns the library's error code, 0 = ok.
 		/// </summary>
 		unsafe private UInt32 DoOperation(SV_GfxBuffer* source, SV_GfxBuffer** dest, Int32 op, SVConfig* config)
 		{
@@ -18,28 +19,31 @@ namespace SView5
 			SV_GfxBuffer* gfxb = Module1.SV_GetGfxBuffer();
 			bool onArea = area != null && checkBoxAutoConv.Checked && (source == gfxb || source == area) && dest == null;
 
-			if (dest == null && gfxb != null && checkBoxUndo.Checked && undoskip == 0)
-				AddUndoStep(gfxb);
-
 			UInt32 ret = Module1.SV_DoOperator(op, onArea ? area : source, config, &result);
 			if (ret != 0)
 				return ret;
 
-			if (onArea)
-			{
-				if (result->w != area->w || result->h != area->h || result->bits != gfxb->bits)
-				{
-					Module1.SVSUP_FreeGfxBuffer(result);
-					return SVError.SV_ERROR_NOT_SUPPORTED;
-				}
-				Module1.SVSUP_PasteGfxBuffer(gfxb, result, areaL, areaT);
-				Module1.SVSUP_FreeGfxBuffer(area);
-				area = result;
-			}
-			else if (dest != null)
+			if (dest != null)
 			{
 				*dest = result;
 				return 0;
+			}
+
+			if (onArea && (result->w != area->w || result->h != area->h || result->bits != gfxb->bits))
+			{
+				Module1.SVSUP_FreeGfxBuffer(result);
+				return SVError.SV_ERROR_NOT_SUPPORTED;
+			}
+
+			// The operator leaves its source as it was, so the step still holds the picture before.
+			if (gfxb != null && checkBoxUndo.Checked && undoskip == 0)
+				AddUndoStep(gfxb);
+
+			if (onArea)
+			{
+				Module1.SVSUP_PasteGfxBuffer(gfxb, result, areaL, areaT);
+				Module1.SVSUP_FreeGfxBuffer(area);
+				area = result;
 			}
 			else
 			{
@@ -87,11 +91,14 @@ namespace SView5
 
 		private void Dither24Bit(int level, int group)
 		{
+			// As for the other depth conversions, the marked area is cleared first.
+			checkBoxArea.Checked = false;
 			OperateCurrent(SVOperators.SVP_DITHER, level, group);
 		}
 
 		private void HilbertDither(int blackBackground)
 		{
+			checkBoxArea.Checked = false;
 			OperateCurrent(SVOperators.SVP_HILBERT_DITHER, 0, blackBackground);
 		}
 

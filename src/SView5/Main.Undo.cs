@@ -7,11 +7,9 @@ namespace SView5
 	public partial class Main : Form
 	{
 		/// <summary>The file of undo step n of the layer with atom name atomname.</summary>
-		private unsafe string UndoFileName(string atomname, int n)
+		private string UndoFileName(string atomname, int n)
 		{
-			string homedir = (svclass != null) ? Module1._chartostring(svclass->homedir) : "";
-
-			return homedir + "undo" + atomname + "_" + n + ".tmp";
+			return svtemproot + "undo" + atomname + "_" + n + ".tmp";
 		}
 
 		/// <summary>
@@ -54,6 +52,8 @@ namespace SView5
 				return;
 			}
 
+			// A marked area holds pixels of the picture being replaced.
+			checkBoxArea.Checked = false;
 			Module1.SV_SetGfxBuffer(gfxb);
 			File.Delete(name);
 			undocount--;

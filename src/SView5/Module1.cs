@@ -30,7 +30,7 @@ namespace SView5
 				Marshal.FreeHGlobal((IntPtr)p);
 		}
 
-		/// <summary>Swaps the bytes of count words of size bytes each, in place.</summary>
+		/// <summary>Swaps the bytes of count 16-bit words in place (EndianFLOAT: 32-bit floats).</summary>
 		public static void EndianWORD(ushort* p, int count, int size)
 		{
 			Swap((byte*)p, count, 2);

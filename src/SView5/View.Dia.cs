@@ -52,6 +52,7 @@ namespace SView5
 			this.ShowDialog();
 			timer.Dispose();
 			picture.Image.Dispose();
+			_img.Dispose();
 			diaval[4] = this._diastop;
 		}
 
