@@ -37,7 +37,6 @@ namespace SView5
 				_refgfxb = null;
 			}
 
-			NewDest();
 			initimg = 1;
 			UpdatePreview();
 
@@ -59,20 +58,12 @@ namespace SView5
 
 		/// <summary>
 		/// Blends layer index + 1 (its step file loadname) over _dest with the layer's fixed
-		/// opacity, or its own alpha when "Alpha from Source" is ticked, and shows _dest. The first
-		/// selected layer of a pass starts _dest again from the foreground.
+		/// opacity, or its own alpha when "Alpha from Source" is ticked, and shows _dest.
 		/// </summary>
 		private unsafe void UpdatePreview(int index, string loadname)
 		{
 			int layer = index + 1;
 			SV_GfxBuffer* refgfxb;
-
-			int first = 1;
-			for (int j = 1; j < layer; j++)
-				if (_n_layer[j] != null && ((CheckBox)Controls["checkLayer" + j]).Checked)
-					first = 0;
-			if (first == 1 || _dest == null)
-				NewDest();
 
 			_loadsel = layer;
 			_userblend = (int)((NumericUpDown)Controls["numericTransparency" + layer]).Value;
@@ -111,7 +102,7 @@ namespace SView5
 			vi.Dispose();
 		}
 
-		/// <summary>_dest as a copy of the foreground, at 24 bits or more.</summary>
+		/// <summary>_dest as a copy of the foreground, at 24 bits or more, shown in the preview.</summary>
 		private unsafe void NewDest()
 		{
 			long n = (long)_gfxb->w * _gfxb->h;
@@ -121,6 +112,10 @@ namespace SView5
 			for (long p = 0; p < n; p++)
 				for (int c = 0; c < 3; c++)
 					Module1.SVSUP_SetChannel(_dest, p, c, Module1.SVSUP_GetChannel(_gfxb, p, c));
+
+			View vi = new View(_dest);
+			pictureBoxPreview.Image = vi._img;
+			vi.Dispose();
 		}
 	}
 }

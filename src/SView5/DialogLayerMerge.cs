@@ -855,6 +855,9 @@ namespace SView5
             {
                 int i;
 
+                // Every pass starts again from the foreground.
+                NewDest();
+
                 // The loop starts at 1. Each selected layer's file goes to the two-argument
                 // UpdatePreview under index i - 1.
                 for (i = 1; i < 8; i++)
