@@ -75,8 +75,7 @@ namespace SView5
 			SV_GfxBuffer* gfx = Module1.SV_GetGfxBuffer();
 			if (gfx != null)
 			{
-				SVConfig* config = Module1.SVSUP_NewConfig();
-				config->bits = bits;
+				SVConfig* config = GetConfigAnyToX(bits);
 				config->mode = mode;
 				config->amount = amount;
 				ret = DoOperation(gfx, op, config);
