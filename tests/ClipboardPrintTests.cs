@@ -96,6 +96,20 @@ namespace SView5.Tests
 					Assert.Equal(Color.FromArgb(255, 0, 0, 0), page.GetPixel(m.X + m.Width / 2, m.Y + m.Width / 4));
 					Assert.Equal(Color.FromArgb(255, 255, 255, 255), page.GetPixel(m.X + m.Width / 2, m.Y + m.Width / 2 + 50));
 				}
+
+				// A print after a preview still reaches the default printer, cups-pdf, which writes a PDF into ~/PDF.
+				TestUtil.OnDialog<PrintPreviewDialog>(d =>
+				{
+					d.PrintPreviewControl.Refresh();
+					d.Close();
+				});
+				TestUtil.Call(main, "printPreviewToolStripMenuItem_Click", null, EventArgs.Empty);
+				string pdfs = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+				int before = Directory.Exists(pdfs) ? Directory.GetFiles(pdfs).Length : 0;
+				TestUtil.Call(main, "printToolStripMenuItem_Click", null, EventArgs.Empty);
+				for (int i = 0; i < 300 && (!Directory.Exists(pdfs) || Directory.GetFiles(pdfs).Length == before); i++)
+					System.Threading.Thread.Sleep(100);
+				Assert.Equal(before + 1, Directory.GetFiles(pdfs).Length);
 			}
 		}
 	}

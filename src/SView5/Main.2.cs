@@ -507,6 +507,7 @@ namespace SView5
                 printDocumentFile.PrintPage +=
                     new System.Drawing.Printing.PrintPageEventHandler(this.PrintPage);
                 printDocumentFile.PrinterSettings = printDialogSetup.PrinterSettings;
+                printDocumentFile.PrintController = new System.Drawing.Printing.StandardPrintController();
                 printDocumentFile.Print();
             }
             else
@@ -545,6 +546,7 @@ namespace SView5
                 printDocumentFile.PrintPage +=
                     new System.Drawing.Printing.PrintPageEventHandler(this.PrintPage);
                 printDocumentFile.PrinterSettings = printDialogSetup.PrinterSettings;
+                printDocumentFile.PrintController = new System.Drawing.Printing.PreviewPrintController();
                 printPreviewDialogFile.Document = printDocumentFile;
                 printPreviewDialogFile.ShowDialog();
             }
