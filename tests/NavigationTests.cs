@@ -10,14 +10,14 @@ namespace SView5.Tests
 {
 	public unsafe class NavigationTests
 	{
-		/// <summary>A folder with a.png, b.png, c.png of widths 1, 2, 3.</summary>
-		static string Folder()
+		/// <summary>A folder with count pictures a.png, b.png, c.png... of widths 1, 2, 3...</summary>
+		static string Folder(int count)
 		{
-			string dir = Path.Combine(Path.GetTempPath(), "navigation_test");
+			string dir = Path.Combine(Path.GetTempPath(), "navigation_test" + count);
 			if (Directory.Exists(dir))
 				Directory.Delete(dir, true);
 			Directory.CreateDirectory(dir);
-			for (int i = 0; i < 3; i++)
+			for (int i = 0; i < count; i++)
 				using (Bitmap bm = new Bitmap(i + 1, 1))
 					bm.Save(Path.Combine(dir, (char)('a' + i) + ".png"), System.Drawing.Imaging.ImageFormat.Png);
 			return dir;
@@ -26,7 +26,7 @@ namespace SView5.Tests
 		[Fact]
 		public void ButtonsWalkTheFolderInNameOrder()
 		{
-			string dir = Folder();
+			string dir = Folder(3);
 			using (Main main = TestUtil.NewMain())
 			{
 				TestUtil.Set(main, "loadRememberPath", dir + Path.DirectorySeparatorChar);
@@ -42,9 +42,23 @@ namespace SView5.Tests
 		}
 
 		[Fact]
+		public void AFileAloneInItsFolderIsBothEnds()
+		{
+			string dir = Folder(1);
+			using (Main main = TestUtil.NewMain())
+			{
+				TestUtil.Set(main, "loadRememberPath", dir + Path.DirectorySeparatorChar);
+				TestUtil.Set(main, "loadRememberFile", "a.png");
+				TestUtil.Call(main, "LoadFile", Path.Combine(dir, "a.png"));
+				Assert.Null(TestUtil.Get<string>(main, "fileFirst"));
+				Assert.Null(TestUtil.Get<string>(main, "fileLast"));
+			}
+		}
+
+		[Fact]
 		public void SlideShowShowsEachPictureOnceAndFinishes()
 		{
-			string dir = Folder();
+			string dir = Folder(3);
 			File.WriteAllText(Path.Combine(dir, "d.txt"), "no picture");
 			using (Main main = TestUtil.NewMain())
 			{

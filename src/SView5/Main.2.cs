@@ -113,17 +113,13 @@ namespace SView5
 
                 halt++;
                 
-                // The first entry becomes fileFirst and every later entry overwrites fileLast, so
-                // fileLast ends as the final entry. A folder with one file leaves fileLast
-                // unchanged from an earlier call.
+                // The first entry becomes fileFirst and every entry overwrites fileLast, so
+                // fileLast ends as the final entry, in a folder with one file too.
                 if (halt == 1)
                 {
                     fileFirst = fi.FullName;
                 }
-                else
-                {
-                    fileLast = fi.FullName;
-                }
+                fileLast = fi.FullName;
             } while (FilesInDir.MoveNext());
 
             // fileCur holds only a bare file name, so the two full paths are cut after their last
