@@ -97,13 +97,24 @@ namespace SView5.Tests
 					Assert.Equal(Color.FromArgb(255, 255, 255, 255), page.GetPixel(m.X + m.Width / 2, m.Y + m.Width / 2 + 50));
 				}
 
-				// A print after a preview still reaches the default printer, cups-pdf, which writes a PDF into ~/PDF.
+				// Print Preview draws a half transparent image once, grey, although the handler added above
+				// is still on the document, as after an earlier print.
+				SV_GfxBuffer* b = Module1.SV_GetGfxBuffer();
+				Module1.SVSUP_AddAlpha(b);
+				for (int i = 0; i < 40 * 20; i++)
+					b->alpha[i] = 32768;
+				int grey = 0;
 				TestUtil.OnDialog<PrintPreviewDialog>(d =>
 				{
 					d.PrintPreviewControl.Refresh();
+					using (Bitmap page = new Bitmap(TestUtil.Get<PreviewPageInfo[]>(d.PrintPreviewControl, "page_infos")[0].Image))
+						grey = page.GetPixel(page.Width / 2, page.Height / 4).R;
 					d.Close();
 				});
 				TestUtil.Call(main, "printPreviewToolStripMenuItem_Click", null, EventArgs.Empty);
+				Assert.InRange(grey, 120, 135);
+
+				// A print after a preview still reaches the default printer, cups-pdf, which writes a PDF into ~/PDF.
 				string pdfs = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
 				int before = Directory.Exists(pdfs) ? Directory.GetFiles(pdfs).Length : 0;
 				TestUtil.Call(main, "printToolStripMenuItem_Click", null, EventArgs.Empty);

@@ -116,10 +116,11 @@ namespace SView5.Tests
 				TestUtil.OnDialog<DialogPaint>(d =>
 				{
 					TestUtil.Set(d, "_r", 255);
+					TestUtil.Get<NumericUpDown>(d, "numericOpacity").Value = 128;
 					TestUtil.Call(d, "pictureBoxPreview_MouseDoubleClick", null, new MouseEventArgs(MouseButtons.Left, 2, 200, 200, 0));
-					// A change of the brush size commits the stroke to the buffer.
+					// A change of the brush size commits the stroke, half opaque red over black, to the buffer.
 					TestUtil.Get<NumericUpDown>(d, "numericWidth").Value = 4;
-					painted = Enumerable.Range(0, 60 * 40).Any(i => Pixel(b, i % 60, i / 60)[0] == 255);
+					painted = Enumerable.Range(0, 60 * 40).Any(i => Pixel(b, i % 60, i / 60)[0] == 128);
 					TestUtil.Get<Button>(d, "buttonOK").PerformClick();
 				});
 				TestUtil.Call(main, "paintToolStripMenuItem_Click", null, EventArgs.Empty);

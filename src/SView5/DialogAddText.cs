@@ -127,7 +127,7 @@ namespace SView5
             // 4 to 5 come out as at least 5.
             int newMax = (int)(height + (height / 2.0f)); // x1.5
             this._fontSizeMax = newMax;
-            if (newMax < 4) { this._fontSizeMax = 5; }
+            if (newMax < 5) { this._fontSizeMax = 5; }
 
             // The default size is 32, or the limit if that is lower. With height 100 it is 32;
             // with height 3 it is 5.
@@ -598,6 +598,8 @@ namespace SView5
 
         void UpdateButtonColor()
         {
+            if (buttonColor.BackgroundImage != null)
+                buttonColor.BackgroundImage.Dispose();
             buttonColor.BackgroundImage = null;
 
             // The swatch is always drawn opaque, so the opacity setting does not change the
@@ -1060,6 +1062,7 @@ namespace SView5
                         SolidBrush brush = new SolidBrush(c);
                         if (brush != null)
                             g.FillPath(brush, p);
+                        brush.Dispose();
                     }
                     else
                     {
@@ -1067,8 +1070,10 @@ namespace SView5
                         Pen pen = new Pen(c, width);
                         if (pen != null)
                             g.DrawPath(pen, p);
+                        pen.Dispose();
                     }
 
+                    p.Dispose();
                 }
                 g.Dispose();
             }

@@ -259,7 +259,7 @@ namespace SView5
                 0,
                 0
             });
-            this.numericOpacity.Click += this.numericOpacity_ValueChanged;
+            this.numericOpacity.ValueChanged += this.numericOpacity_ValueChanged;
             this.button1.Location = new Point(545, 414);
             this.button1.Name = "button1";
             this.button1.Size = new Size(74, 23);
@@ -406,6 +406,10 @@ namespace SView5
                 {
                     view = new View(gfxBuffer, 1);
                     imageFromByteArray = view._img;
+                    if (this._gr != null)
+                    {
+                        this._gr.Dispose();
+                    }
                     this._gr = Graphics.FromImage(imageFromByteArray);
                 }
                 else
@@ -453,6 +457,10 @@ namespace SView5
 
         private void UpdateButtonColor()
         {
+            if (this.buttonColor.BackgroundImage != null)
+            {
+                this.buttonColor.BackgroundImage.Dispose();
+            }
             this.buttonColor.BackgroundImage = null;
             Color backColor = Color.FromArgb(255, this._r, this._g, this._b);
             this.buttonColor.BackColor = backColor;
@@ -764,6 +772,7 @@ namespace SView5
                         {
                             gr.FillPath(solidBrush, graphicsPath);
                         }
+                        solidBrush.Dispose();
                     }
                     else
                     {
@@ -775,7 +784,9 @@ namespace SView5
                         {
                             gr.DrawPath(pen, graphicsPath);
                         }
+                        pen.Dispose();
                     }
+                    graphicsPath.Dispose();
                 }
             }
         }
@@ -802,6 +813,7 @@ namespace SView5
                         {
                             gr.FillPath(solidBrush, graphicsPath);
                         }
+                        solidBrush.Dispose();
                     }
                     else
                     {
@@ -811,7 +823,9 @@ namespace SView5
                         {
                             gr.DrawPath(pen, graphicsPath);
                         }
+                        pen.Dispose();
                     }
+                    graphicsPath.Dispose();
                 }
             }
         }

@@ -498,8 +498,10 @@ namespace SView5
             SV_GfxBuffer* gfxb = SVL.SV_GetGfxBuffer();
             if (gfxb != null)
             {
-                // Each call adds one more PrintPage handler and none is ever removed, so after
-                // several prints PrintPage runs several times per page.
+                // The handler is taken off before it is added, so PrintPage runs once per page
+                // however often Print and Print Preview were used before.
+                printDocumentFile.PrintPage -=
+                    new System.Drawing.Printing.PrintPageEventHandler(this.PrintPage);
                 printDocumentFile.PrintPage +=
                     new System.Drawing.Printing.PrintPageEventHandler(this.PrintPage);
                 printDocumentFile.PrinterSettings = printDialogSetup.PrinterSettings;
@@ -539,6 +541,8 @@ namespace SView5
             SV_GfxBuffer* gfxb = SVL.SV_GetGfxBuffer();
             if (gfxb != null)
             {
+                printDocumentFile.PrintPage -=
+                    new System.Drawing.Printing.PrintPageEventHandler(this.PrintPage);
                 printDocumentFile.PrintPage +=
                     new System.Drawing.Printing.PrintPageEventHandler(this.PrintPage);
                 printDocumentFile.PrinterSettings = printDialogSetup.PrinterSettings;
@@ -690,6 +694,7 @@ namespace SView5
                         // The clipboard image is handed to the loader through svtempfile, because
                         // SV_Load only takes a file name.
                         bm.Save(svtempfile);
+                        bm.Dispose();
                     }
 
                     // State 3 tells ProgressBarInvoke to reset the bar for this new load.
@@ -1180,8 +1185,10 @@ namespace SView5
             Bitmap bitmap = new Bitmap(Screen.PrimaryScreen.Bounds.Width, Screen.PrimaryScreen.Bounds.Height);
             Graphics graphics = Graphics.FromImage(bitmap as Image);
             graphics.CopyFromScreen(Screen.PrimaryScreen.Bounds.X, Screen.PrimaryScreen.Bounds.Y, 0, 0, Screen.PrimaryScreen.Bounds.Size, CopyPixelOperation.SourceCopy);
+            graphics.Dispose();
             Clipboard.SetImage(bitmap);
             openFromClipboardToolStripMenuItem_Click(sender, e);
+            bitmap.Dispose();
         }
 
         private void checkBoxFullScreen_Click(object sender, EventArgs e)

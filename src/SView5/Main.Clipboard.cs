@@ -36,6 +36,7 @@ namespace SView5
 			if (bm != null)
 			{
 				bm.Save(svtempfile, System.Drawing.Imaging.ImageFormat.Png);
+				bm.Dispose();
 				sbyte* name = Module1._stringtochar(svtempfile);
 				Module1.SVSUP_LoadGfxBuffer(name, &part);
 				Module1._freechar(name);

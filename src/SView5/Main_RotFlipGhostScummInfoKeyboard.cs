@@ -173,14 +173,14 @@ void comboBoxFormat_TextChanged(object sender, System.EventArgs e)
   	 
      // valcombos is set to 0 while the text is restored, so the TextChanged event raised by that
      // assignment skips this validation branch. Text that isn't in the list falls back to the
-     // writer's default format name.
+     // writer's default format name; with no writer class the text is left as it is.
      if(valcombos !=0 && comboBoxFormat.Items.Contains(comboBoxFormat.Text)==false) {
-		valcombos = 0; 
-		comboBoxFormat.Text = Module1._chartostring(Module1.svoWrite->svClass->defaultFFName);
-		valcombos = 1; 
 		svo = Module1.svoWrite->svClass;
 		if(svo == null)
 			return;
+		valcombos = 0; 
+		comboBoxFormat.Text = Module1._chartostring(svo->defaultFFName);
+		valcombos = 1; 
      }
      else
      	svo = Module1.SV_GetSaveFormat(comboBoxFormat.SelectedIndex);
@@ -260,6 +260,7 @@ void showEXIFIPTCToolStripMenuItem_Click(object sender, System.EventArgs e)
 	EXIFDialog = new DialogShowEXIF();
 	if(EXIFDialog != null) {
 		EXIFDialog.ShowDialogP(meta, svclass, atomstr, checkBoxAutoCM.Checked ? 1:0 , progdir);
+		EXIFDialog.Dispose();
 		UpdateImageInfo(gfx, null);
 		}
    }
@@ -315,15 +316,16 @@ void AreaToggleRefresh()
 	r1 = new Rectangle(x0, y0, w0, h0);
 	c1 = Color.Red;
 	Graphics g = Graphics.FromImage(pictureBoxPreview.Image);
-	g.DrawRectangle(new Pen(c1), r1);
+	using (Pen pen = new Pen(c1)) g.DrawRectangle(pen, r1);
 		
 	Y=0;
 	if(FactorInY>0)
 	for(myct=0; myct<=4; myct+=2) {
 		r1 = new Rectangle(x0,y0+Y,w0,h0-myct);
 		c1 = Color.Red;
+		g.Dispose();
 		g = Graphics.FromImage(pictureBoxPreview.Image);
-		g.DrawRectangle(new Pen(c1), r1);
+		using (Pen pen = new Pen(c1)) g.DrawRectangle(pen, r1);
 		Y++;
 	}
 
@@ -332,10 +334,12 @@ void AreaToggleRefresh()
 	for(myct=0; myct<=4; myct+=2) {
 		r1 = new Rectangle(x0+X,y0,w0-myct,h0);
 		c1 = Color.Red;
+		g.Dispose();
 		g = Graphics.FromImage(pictureBoxPreview.Image);
-		g.DrawRectangle(new Pen(c1), r1);
+		using (Pen pen = new Pen(c1)) g.DrawRectangle(pen, r1);
 		X++;
 	}
+	g.Dispose();
 		
     pictureBoxPreview.Invalidate();
 	}
@@ -388,12 +392,15 @@ void checkBoxArea_CheckedChanged(object sender, System.EventArgs e)
     	    	areaT = AreaSelectDialog.numT;
     	    	areaW = AreaSelectDialog.numW;
     	    	areaH = AreaSelectDialog.numH;
+		// A new selection replaces the area from the one before, which is freed.
+		if(area != null)
+			Module1.SVSUP_FreeGfxBuffer( area );
 		area = AreaSelectDialog.resgfxb;
     	    	
     	    	// A selection that covers the whole image counts as no area, so the checkbox is
     	    	// cleared and nothing is stored.
     	    	if(areaL==0 && areaT==0 && areaW==gfx->w && areaH==gfx->h)
-    	    		{ checkBoxArea.Checked = false; return; }
+    	    		{ checkBoxArea.Checked = false; AreaSelectDialog.Dispose(); return; }
 
 		// Converts image coordinates to preview coordinates. For example, a 2000-pixel-wide image
 		// shown in a 500-pixel preview gives DIF1 = 4, so areaL 400 becomes x0 100.
@@ -426,6 +433,7 @@ void checkBoxArea_CheckedChanged(object sender, System.EventArgs e)
     	    else {
     	    	checkBoxArea.Checked = false;
     	    	labelStatus.Text = TXT_AREA_SELECT_CANCEL;
+    	    	AreaSelectDialog.Dispose();
     	    }
   		}
 	} else {
@@ -498,6 +506,7 @@ void cropToolStripMenuItem_Click(object sender, System.EventArgs e)
 		   }
     	    	labelStatus.Text = TXT_CROP_SELECT_CANCEL;
     	    }
+    	    AreaSelectDialog.Dispose();
   		}
 	}
 	else
@@ -823,8 +832,8 @@ void operatorFullListToolStripMenuItem_Click(object sender, System.EventArgs e)
               		  ret = SVError.SV_ERROR_NO_IMAGE_LOADED;
 		   }
     		   else {
-		  	// Cancelling the dialog is reported as the no-image error code.
-		  	ret = SVError.SV_ERROR_NO_IMAGE_LOADED;
+		  	// Cancelling the dialog runs nothing and reports no error.
+		  	ret = 0;
     	  	   }
     		   OperatorDialog.Dispose();
 	    } else
