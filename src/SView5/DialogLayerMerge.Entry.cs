@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace SView5
@@ -58,7 +59,7 @@ namespace SView5
 
 		/// <summary>
 		/// Blends layer index + 1 (its step file loadname) over _dest with the layer's fixed
-		/// opacity, or its own alpha when "Alpha from Source" is ticked, and shows _dest.
+		/// opacity, or its own alpha when "Alpha from Source" is ticked.
 		/// </summary>
 		private unsafe void UpdatePreview(int index, string loadname)
 		{
@@ -96,13 +97,9 @@ namespace SView5
 					}
 				}
 			Module1.SVSUP_FreeGfxBuffer(refgfxb);
-
-			View vi = new View(_dest);
-			pictureBoxPreview.Image = vi._img;
-			vi.Dispose();
 		}
 
-		/// <summary>_dest as a copy of the foreground, at 24 bits or more, shown in the preview.</summary>
+		/// <summary>_dest as a copy of the foreground, at 24 bits or more.</summary>
 		private unsafe void NewDest()
 		{
 			long n = (long)_gfxb->w * _gfxb->h;
@@ -112,10 +109,17 @@ namespace SView5
 			for (long p = 0; p < n; p++)
 				for (int c = 0; c < 3; c++)
 					Module1.SVSUP_SetChannel(_dest, p, c, Module1.SVSUP_GetChannel(_gfxb, p, c));
+		}
 
+		/// <summary>Shows _dest in the preview and releases the picture shown before.</summary>
+		private unsafe void ShowDest()
+		{
+			Image old = pictureBoxPreview.Image;
 			View vi = new View(_dest);
 			pictureBoxPreview.Image = vi._img;
 			vi.Dispose();
+			if (old != null)
+				old.Dispose();
 		}
 	}
 }

@@ -881,6 +881,7 @@ namespace SView5
                         this.UpdatePreview((i - 1), loadname);
                     }
                 }
+                ShowDest();
             }
         }
 
