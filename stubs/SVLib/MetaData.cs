@@ -268,7 +268,7 @@ namespace SView5
 				// The encoder's own colour space chunks give way to the profile.
 				for (int at = 33, len; at + 12 <= f.Length; at += len + 12)
 				{
-					len = f[at] << 24 | f[at + 1] << 16 | f[at + 2] << 8 | f[at + 3];
+					len = (int)U32(f, at, false);
 					string type = Encoding.ASCII.GetString(f, at + 4, 4);
 					if (icc == null || (type != "sRGB" && type != "gAMA" && type != "cHRM"))
 						o.Write(f, at, Math.Min(len + 12, f.Length - at));
