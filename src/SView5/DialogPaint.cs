@@ -104,7 +104,6 @@ namespace SView5
 
         public unsafe int ShowDialogP(SV_GfxBuffer* gfxb)
         {
-            int num = 1;
             // Keeps the ValueChanged and CheckedChanged handlers from applying or redrawing while
             // the controls are loaded from the fields below.
             this._norefresh = 1;
@@ -123,16 +122,16 @@ namespace SView5
             // The designer leaves Maximum at 0, so it must be raised before Value is set, or
             // assigning a nonzero pen size would throw. For a 600-pixel-high image the limit is
             // 300 and the starting pen size is 6.
-            this.numericPenWidth.Maximum = (decimal)(gfxb->Height * 50 / 100);
-            this.numericPenWidth.Value = (decimal)this._pensize;
+            this.numericPenWidth.Maximum = gfxb->Height * 50 / 100;
+            this.numericPenWidth.Value = this._pensize;
             // Minimum is set after Value. When the image is under 100 pixels high, Value is first
             // set to 0, and raising Minimum to 1 pulls it up to 1. The ValueChanged handler stores
             // that 1 in _pensize even while refresh is suppressed.
-            this.numericPenWidth.Minimum = (decimal)num;
-            this.numericWidth.Value = (decimal)this._width;
-            this.numericXPos.Value = (decimal)this._xpos;
-            this.numericYPos.Value = (decimal)this._ypos;
-            this.numericOpacity.Value = (decimal)this._a;
+            this.numericPenWidth.Minimum = 1;
+            this.numericWidth.Value = this._width;
+            this.numericXPos.Value = this._xpos;
+            this.numericYPos.Value = this._ypos;
+            this.numericOpacity.Value = this._a;
             this.UpdateChecked();
             this._norefresh = 0;
             // The first apply and preview only show the buffer. No mark is stamped until the user
@@ -393,11 +392,10 @@ namespace SView5
             {
                 gfxBuffer = Module1.SV_GetGfxBuffer();
             }
-            bool flag = gfxBuffer == null;
-            if (!flag)
+            if (gfxBuffer != null)
             {
                 View view = null;
-                Image imageFromByteArray;
+                Image previewImage;
                 // When no button is held, the preview is rebuilt from the buffer and _gr is
                 // pointed at the new image. While dragging, the shown image and the _gr from the
                 // last rebuild are reused, so every move adds a mark to the preview. The buffer
@@ -405,20 +403,19 @@ namespace SView5
                 if (this._down == 0)
                 {
                     view = new View(gfxBuffer, 1);
-                    imageFromByteArray = view._img;
+                    previewImage = view._img;
                     if (this._gr != null)
                     {
                         this._gr.Dispose();
                     }
-                    this._gr = Graphics.FromImage(imageFromByteArray);
+                    this._gr = Graphics.FromImage(previewImage);
                 }
                 else
                 {
-                    imageFromByteArray = this.pictureBoxPreview.Image;
+                    previewImage = this.pictureBoxPreview.Image;
                 }
                 Color c = Color.FromArgb(this._a, this._r, this._g, this._b);
-                bool flag2 = this._nodraw == 0;
-                if (flag2)
+                if (this._nodraw == 0)
                 {
                     int selectedIndex = this.comboFigure.SelectedIndex;
                     // Only indexes 0 and 1 draw; any other selection stamps nothing.
@@ -426,31 +423,29 @@ namespace SView5
                     {
                         if (selectedIndex == 1)
                         {
-                            this.AddRectangle(imageFromByteArray, c, this._solid, this._pensize);
+                            this.AddRectangle(previewImage, c, this._solid, this._pensize);
                         }
                     }
                     else
                     {
-                        this.AddCircle(imageFromByteArray, c, this._solid, this._pensize);
+                        this.AddCircle(previewImage, c, this._solid, this._pensize);
                     }
                 }
-                bool flag3 = this._down == 0;
-                if (flag3)
+                if (this._down == 0)
                 {
                     // The new image is drawn first, then swapped into the picture box, and only
                     // then is the old one disposed, so the box never shows a disposed image.
                     view.Dispose();
                     Image image = this.pictureBoxPreview.Image;
-                    this.pictureBoxPreview.Image = imageFromByteArray;
-                    bool flag4 = image != null;
-                    if (flag4)
+                    this.pictureBoxPreview.Image = previewImage;
+                    if (image != null)
                     {
                         image.Dispose();
                     }
                 }
                 else
                 {
-                    this.pictureBoxPreview.Image = imageFromByteArray;
+                    this.pictureBoxPreview.Image = previewImage;
                 }
             }
         }
@@ -471,7 +466,7 @@ namespace SView5
             BitmapData bitmapData = bitmap.LockBits(rect, ImageLockMode.ReadWrite, PixelFormat.Format24bppRgb);
             unsafe
             {
-                byte* ptr = (byte*)((void*)bitmapData.Scan0);
+                byte* ptr = (byte*)bitmapData.Scan0;
                 *(ptr + 2) = (byte)this._r;
                 *(ptr + 1) = (byte)this._g;
                 *ptr = (byte)this._b;
@@ -482,8 +477,7 @@ namespace SView5
 
         private void UpdateChecked()
         {
-            bool flag = this._solid != 0;
-            if (flag)
+            if (this._solid != 0)
             {
                 this.checkSolid.Checked = true;
             }
@@ -491,8 +485,7 @@ namespace SView5
             {
                 this.checkSolid.Checked = false;
             }
-            bool flag2 = this._solid != 0;
-            if (flag2)
+            if (this._solid != 0)
             {
                 this.numericPenWidth.Enabled = false;
             }
@@ -507,22 +500,10 @@ namespace SView5
         /// </summary>
         private void buttonFontStyleCheck_Click(object sender, EventArgs e)
         {
-            bool flag = this._norefresh == 0;
-            if (flag)
+            if (this._norefresh == 0)
             {
-                bool @checked = this.checkSolid.Checked;
-                int solid;
-                if (@checked)
-                {
-                    solid = 1;
-                }
-                else
-                {
-                    solid = 0;
-                }
-                this._solid = solid;
-                bool flag2 = this._solid != 0;
-                if (flag2)
+                this._solid = this.checkSolid.Checked ? 1 : 0;
+                if (this._solid != 0)
                 {
                     this.numericPenWidth.Enabled = false;
                 }
@@ -542,29 +523,23 @@ namespace SView5
             this.colorDialog.AnyColor = true;
             int[] customColors = new int[1];
             Color backColor = this.buttonColor.BackColor;
-            Color backColor2 = this.buttonColor.BackColor;
-            Color backColor3 = this.buttonColor.BackColor;
-            int num = backColor2.ToArgb() >> 16 & 255;
-            int num2 = backColor.ToArgb() & 255;
+            int red = backColor.ToArgb() >> 16 & 255;
+            int blue = backColor.ToArgb() & 255;
             // The custom colour slot takes 0x00BBGGRR, so red and blue swap places. R=0x12,
             // G=0x34, B=0x56 gives 0x563412.
-            customColors[0] = ((backColor3.ToArgb() & 65280) | num2 << 16 | num);
+            customColors[0] = ((backColor.ToArgb() & 65280) | blue << 16 | red);
             this.colorDialog.CustomColors = customColors;
-            Color backColor4 = this.buttonColor.BackColor;
-            this.colorDialog.Color = backColor4;
+            this.colorDialog.Color = backColor;
             // While the colour dialog is open and during the apply and redraw that follow, no new
             // mark is stamped. The pending mark is committed and the preview is rebuilt in the new
             // colour for the next stamp.
             this._nodraw = 1;
-            bool flag = this.colorDialog.ShowDialog() == DialogResult.OK;
-            if (flag)
+            if (this.colorDialog.ShowDialog() == DialogResult.OK)
             {
                 Color color = this.colorDialog.Color;
                 this._r = (color.ToArgb() >> 16 & 255);
-                Color color2 = this.colorDialog.Color;
-                this._g = (color2.ToArgb() >> 8 & 255);
-                Color color3 = this.colorDialog.Color;
-                this._b = (color3.ToArgb() & 255);
+                this._g = (color.ToArgb() >> 8 & 255);
+                this._b = (color.ToArgb() & 255);
                 this.buttonApply_Click(null, null);
                 this.UpdateButtonColor();
                 this.UpdatePreview();
@@ -600,25 +575,21 @@ namespace SView5
                 gfxBuffer = Module1.SV_GetGfxBuffer();
             }
             Image image = this.pictureBoxPreview.Image;
-            bool flag = image != null;
-            if (flag)
+            if (image != null)
             {
                 Bitmap bitmap = new Bitmap(image);
-                bool flag2 = bitmap != null;
-                if (flag2)
+                if (bitmap != null)
                 {
-                    bool flag3 = gfxBuffer->Bpp <= 8;
-                    if (flag3)
+                    if (gfxBuffer->Bpp <= 8)
                     {
                         Rectangle rect = new Rectangle(0, 0, bitmap.Width, bitmap.Height);
                         BitmapData bitmapData = bitmap.LockBits(rect, ImageLockMode.ReadWrite, PixelFormat.Format8bppIndexed);
-                        bool flag4 = bitmapData != null;
-                        if (flag4)
+                        if (bitmapData != null)
                         {
                             unsafe
                             {
                                 byte* buf = (byte*)gfxBuffer->Buf;
-                                byte* ptr = (byte*)((void*)bitmapData.Scan0);
+                                byte* ptr = (byte*)bitmapData.Scan0;
                                 for (int i = 0; i < bitmapData.Height; i++)
                                 {
                                     for (int j = 0; j < bitmapData.Width; j++)
@@ -636,67 +607,63 @@ namespace SView5
                             bitmap.UnlockBits(bitmapData);
                         }
                     }
-                    bool flag5 = gfxBuffer->Bpp == 24;
-                    if (flag5)
+                    if (gfxBuffer->Bpp == 24)
                     {
-                        Rectangle rect2 = new Rectangle(0, 0, bitmap.Width, bitmap.Height);
-                        BitmapData bitmapData2 = bitmap.LockBits(rect2, ImageLockMode.ReadWrite, PixelFormat.Format24bppRgb);
-                        bool flag6 = bitmapData2 != null;
-                        if (flag6)
+                        Rectangle rect = new Rectangle(0, 0, bitmap.Width, bitmap.Height);
+                        BitmapData bitmapData = bitmap.LockBits(rect, ImageLockMode.ReadWrite, PixelFormat.Format24bppRgb);
+                        if (bitmapData != null)
                         {
                             unsafe
                             {
-                                byte* buf2 = (byte*)gfxBuffer->Buf;
-                                byte* ptr2 = (byte*)((void*)bitmapData2.Scan0);
-                                for (int k = 0; k < bitmapData2.Height; k++)
+                                byte* buf = (byte*)gfxBuffer->Buf;
+                                byte* ptr = (byte*)bitmapData.Scan0;
+                                for (int i = 0; i < bitmapData.Height; i++)
                                 {
-                                    for (int l = 0; l < bitmapData2.Width; l++)
+                                    for (int j = 0; j < bitmapData.Width; j++)
                                     {
-                                        *buf2 = *(ptr2 + 2);
-                                        buf2++;
-                                        *buf2 = *(ptr2 + 1);
-                                        buf2++;
-                                        *buf2 = *ptr2;
-                                        buf2++;
-                                        ptr2 += 3;
+                                        *buf = *(ptr + 2);
+                                        buf++;
+                                        *buf = *(ptr + 1);
+                                        buf++;
+                                        *buf = *ptr;
+                                        buf++;
+                                        ptr += 3;
                                     }
-                                    ptr2 += bitmapData2.Stride - bitmapData2.Width * 3;
+                                    ptr += bitmapData.Stride - bitmapData.Width * 3;
                                 }
                             }
-                            bitmap.UnlockBits(bitmapData2);
+                            bitmap.UnlockBits(bitmapData);
                         }
                     }
-                    bool flag7 = gfxBuffer->Bpp == 48;
-                    if (flag7)
+                    if (gfxBuffer->Bpp == 48)
                     {
-                        Rectangle rect3 = new Rectangle(0, 0, bitmap.Width, bitmap.Height);
-                        BitmapData bitmapData3 = bitmap.LockBits(rect3, ImageLockMode.ReadWrite, PixelFormat.Format24bppRgb);
-                        bool flag8 = bitmapData3 != null;
-                        if (flag8)
+                        Rectangle rect = new Rectangle(0, 0, bitmap.Width, bitmap.Height);
+                        BitmapData bitmapData = bitmap.LockBits(rect, ImageLockMode.ReadWrite, PixelFormat.Format24bppRgb);
+                        if (bitmapData != null)
                         {
                             unsafe
                             {
-                                ushort* ptr3 = (ushort*)gfxBuffer->Buf;
-                                byte* ptr4 = (byte*)((void*)bitmapData3.Scan0);
-                                for (int m = 0; m < bitmapData3.Height; m++)
+                                ushort* buf = (ushort*)gfxBuffer->Buf;
+                                byte* ptr = (byte*)bitmapData.Scan0;
+                                for (int i = 0; i < bitmapData.Height; i++)
                                 {
-                                    for (int n = 0; n < bitmapData3.Width; n++)
+                                    for (int j = 0; j < bitmapData.Width; j++)
                                     {
-                                        byte b = *(ptr4 + 2);
-                                        *ptr3 = (ushort)((int)b << 8 | (int)b);
-                                        ptr3++;
-                                        byte b2 = *(ptr4 + 1);
-                                        *ptr3 = (ushort)((int)b2 << 8 | (int)b2);
-                                        ptr3++;
-                                        byte b3 = *ptr4;
-                                        *ptr3 = (ushort)((int)b3 << 8 | (int)b3);
-                                        ptr3++;
-                                        ptr4 += 3;
+                                        byte red = *(ptr + 2);
+                                        *buf = (ushort)(red << 8 | red);
+                                        buf++;
+                                        byte green = *(ptr + 1);
+                                        *buf = (ushort)(green << 8 | green);
+                                        buf++;
+                                        byte blue = *ptr;
+                                        *buf = (ushort)(blue << 8 | blue);
+                                        buf++;
+                                        ptr += 3;
                                     }
-                                    ptr4 += bitmapData3.Stride - bitmapData3.Width * 3;
+                                    ptr += bitmapData.Stride - bitmapData.Width * 3;
                                 }
                             }
-                            bitmap.UnlockBits(bitmapData3);
+                            bitmap.UnlockBits(bitmapData);
                         }
                     }
                     bitmap.Dispose();
@@ -716,33 +683,30 @@ namespace SView5
 
         private unsafe void pictureBoxPreview_MouseMove(object sender, MouseEventArgs e)
         {
-            bool flag = this._down != 0;
-            if (flag)
+            if (this._down != 0)
             {
                 SV_GfxBuffer* gfxb = this._gfxb;
                 // Scales control coordinates to image pixels against the whole control size. A
                 // click at X 267 in the 535-wide box on a 1000-wide image gives 499.
-                int num = (int)((double)((float)e.X / (float)this.pictureBoxPreview.Width) * (double)gfxb->Width);
-                this._xpos = num;
-                int num2 = (int)((double)((float)e.Y / (float)this.pictureBoxPreview.Height) * (double)gfxb->Height);
-                this._ypos = num2;
+                int x = (int)(e.X / (float)this.pictureBoxPreview.Width * (double)gfxb->Width);
+                this._xpos = x;
+                int y = (int)(e.Y / (float)this.pictureBoxPreview.Height * (double)gfxb->Height);
+                this._ypos = y;
                 // Refresh is suppressed while the position boxes are set, so each move applies and
                 // redraws once, here, instead of once per box.
                 this._norefresh = 1;
                 // Negative positions are clamped to 0, the boxes' minimum. Assigning a value below
                 // it would throw.
-                bool flag2 = num < 0;
-                if (flag2)
+                if (x < 0)
                 {
                     this._xpos = 0;
                 }
-                bool flag3 = num2 < 0;
-                if (flag3)
+                if (y < 0)
                 {
                     this._ypos = 0;
                 }
-                this.numericXPos.Value = (decimal)this._xpos;
-                this.numericYPos.Value = (decimal)this._ypos;
+                this.numericXPos.Value = this._xpos;
+                this.numericYPos.Value = this._ypos;
                 this._norefresh = 0;
                 this.UpdatePreview();
             }
@@ -751,24 +715,20 @@ namespace SView5
         public void AddRectangle(Image img, Color c, int solid, int pensize)
         {
             Graphics gr = this._gr;
-            bool flag = gr != null;
-            if (flag)
+            if (gr != null)
             {
                 GraphicsPath graphicsPath = new GraphicsPath();
-                bool flag2 = graphicsPath != null;
-                if (flag2)
+                if (graphicsPath != null)
                 {
                     int width = this._width;
                     // The mark's top-left corner sits at the position, and the mark grows right
                     // and down by _width in both directions, so it is not centred on the cursor.
                     Rectangle rect = new Rectangle(this._xpos, this._ypos, width, width);
                     graphicsPath.AddRectangle(rect);
-                    bool flag3 = solid != 0;
-                    if (flag3)
+                    if (solid != 0)
                     {
                         SolidBrush solidBrush = new SolidBrush(c);
-                        bool flag4 = solidBrush != null;
-                        if (flag4)
+                        if (solidBrush != null)
                         {
                             gr.FillPath(solidBrush, graphicsPath);
                         }
@@ -778,9 +738,8 @@ namespace SView5
                     {
                         // The outline is centred on the path, so about half the pen width falls
                         // outside the square.
-                        Pen pen = new Pen(c, (float)pensize);
-                        bool flag5 = pen != null;
-                        if (flag5)
+                        Pen pen = new Pen(c, pensize);
+                        if (pen != null)
                         {
                             gr.DrawPath(pen, graphicsPath);
                         }
@@ -794,22 +753,18 @@ namespace SView5
         public void AddCircle(Image img, Color c, int solid, int pensize)
         {
             Graphics gr = this._gr;
-            bool flag = gr != null;
-            if (flag)
+            if (gr != null)
             {
                 GraphicsPath graphicsPath = new GraphicsPath();
-                bool flag2 = graphicsPath != null;
-                if (flag2)
+                if (graphicsPath != null)
                 {
                     int width = this._width;
                     Rectangle rect = new Rectangle(this._xpos, this._ypos, width, width);
                     graphicsPath.AddEllipse(rect);
-                    bool flag3 = solid != 0;
-                    if (flag3)
+                    if (solid != 0)
                     {
                         SolidBrush solidBrush = new SolidBrush(c);
-                        bool flag4 = solidBrush != null;
-                        if (flag4)
+                        if (solidBrush != null)
                         {
                             gr.FillPath(solidBrush, graphicsPath);
                         }
@@ -817,9 +772,8 @@ namespace SView5
                     }
                     else
                     {
-                        Pen pen = new Pen(c, (float)pensize);
-                        bool flag5 = pen != null;
-                        if (flag5)
+                        Pen pen = new Pen(c, pensize);
+                        if (pen != null)
                         {
                             gr.DrawPath(pen, graphicsPath);
                         }
@@ -832,10 +786,8 @@ namespace SView5
 
         private void numericXPos_ValueChanged(object sender, EventArgs e)
         {
-            decimal value = this.numericXPos.Value;
-            this._xpos = (int)value;
-            bool flag = this._norefresh == 0;
-            if (flag)
+            this._xpos = (int)this.numericXPos.Value;
+            if (this._norefresh == 0)
             {
                 // The pending mark is committed to the buffer before the preview is rebuilt. Each
                 // change therefore adds one more mark at the new settings, and earlier marks stay.
@@ -846,10 +798,8 @@ namespace SView5
 
         private void numericYPos_ValueChanged(object sender, EventArgs e)
         {
-            decimal value = this.numericYPos.Value;
-            this._ypos = (int)value;
-            bool flag = this._norefresh == 0;
-            if (flag)
+            this._ypos = (int)this.numericYPos.Value;
+            if (this._norefresh == 0)
             {
                 this.buttonApply_Click(null, null);
                 this.UpdatePreview();
@@ -858,10 +808,8 @@ namespace SView5
 
         private void numericOpacity_ValueChanged(object sender, EventArgs e)
         {
-            decimal value = this.numericOpacity.Value;
-            this._a = (int)value;
-            bool flag = this._norefresh == 0;
-            if (flag)
+            this._a = (int)this.numericOpacity.Value;
+            if (this._norefresh == 0)
             {
                 this.buttonApply_Click(null, null);
                 this.UpdatePreview();
@@ -870,10 +818,8 @@ namespace SView5
 
         private void numericPenWidth_ValueChanged(object sender, EventArgs e)
         {
-            decimal value = this.numericPenWidth.Value;
-            this._pensize = (int)value;
-            bool flag = this._norefresh == 0;
-            if (flag)
+            this._pensize = (int)this.numericPenWidth.Value;
+            if (this._norefresh == 0)
             {
                 this.buttonApply_Click(null, null);
                 this.UpdatePreview();
@@ -882,10 +828,8 @@ namespace SView5
 
         private void numericXY_ValueChanged(object sender, EventArgs e)
         {
-            decimal value = this.numericWidth.Value;
-            this._width = (int)value;
-            bool flag = this._norefresh == 0;
-            if (flag)
+            this._width = (int)this.numericWidth.Value;
+            if (this._norefresh == 0)
             {
                 this.buttonApply_Click(null, null);
                 this.UpdatePreview();
@@ -894,8 +838,7 @@ namespace SView5
 
         private void comboFigure_SelectedIndexChanged(object sender, EventArgs e)
         {
-            bool flag = this._norefresh == 0;
-            if (flag)
+            if (this._norefresh == 0)
             {
                 this.buttonApply_Click(null, null);
                 this.UpdatePreview();
@@ -925,8 +868,7 @@ namespace SView5
         [HandleProcessCorruptedStateExceptions]
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            bool flag = !disposing;
-            if (!flag)
+            if (disposing)
             {
                 try
                 {
