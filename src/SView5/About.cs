@@ -57,7 +57,7 @@ namespace SView5
     /// Fires once, 2 seconds after AboutStart, and closes the splash. Stopping first keeps the
     /// timer from ticking again on a closing form.
     /// </summary>
-    static private void tmrWindowsFormsTimer_Tick(Object @object, EventArgs @event)
+    static private void tmrWindowsFormsTimer_Tick(Object sender, EventArgs e)
     { tmrWindowsFormsTimer.Stop();
       _about.Close();
     }
@@ -65,7 +65,7 @@ namespace SView5
     /// <summary>
     /// Fires once, 2 seconds after AboutMenu, and reveals the history labels that AboutMenu hid.
     /// </summary>
-    static private void tmrWindowsFormsTimer_Tick2(Object @object, EventArgs @event)
+    static private void tmrWindowsFormsTimer_Tick2(Object sender, EventArgs e)
     { tmrWindowsFormsTimer.Stop();
       _about.labelA1.Visible = true;
       _about.labelA2.Visible = true;

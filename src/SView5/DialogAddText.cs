@@ -132,9 +132,8 @@ namespace SView5
             // The default size is 32, or the limit if that is lower. With height 100 it is 32;
             // with height 3 it is 5.
             _fontSize = 32;
-            int fontSize2 = _fontSizeMax;
-            if (32 > fontSize2)
-                _fontSize = fontSize2;
+            if (32 > _fontSizeMax)
+                _fontSize = _fontSizeMax;
 
             _fontName = "Arial";
 
@@ -545,16 +544,15 @@ namespace SView5
         {
             int font_style;
             SV_GfxBuffer* gfxb;
-            SV_GfxBuffer* gfxb1 = _gfxb;
-            if (gfxb1 != null)
-                gfxb = gfxb1;
+            if (_gfxb != null)
+                gfxb = _gfxb;
             else
                 gfxb = Module1.SV_GetGfxBuffer();
    
             if (gfxb != null)
             {
                 View view = new View(gfxb, 1);
-                Image image1 = view._img;
+                Image image = view._img;
 
                 // The family is built from _fontName only while _ff is null. Once the font dialog
                 // sets _ff, _fontName is no longer used.
@@ -579,7 +577,7 @@ namespace SView5
 
                     Point origin = new Point(_xpos, _ypos);
 
-                    AddText(image1, richTextBox.Text, _ff,
+                    AddText(image, richTextBox.Text, _ff,
                         font_style, _fontSize, origin,
                         StringFormat.GenericDefault, color, _solid, _pensize);
 
@@ -588,7 +586,7 @@ namespace SView5
                     // never holds a disposed image.
                     Image oldimg = pictureBoxPreview.Image;
 
-                    pictureBoxPreview.Image = image1;
+                    pictureBoxPreview.Image = image;
 
                     if (oldimg != null)
                         oldimg.Dispose();
@@ -609,8 +607,8 @@ namespace SView5
 
             // bitmap with one pixel and color
             Bitmap bitmap = new Bitmap(1, 1, PixelFormat.Format24bppRgb);
-            Rectangle rect1 = new Rectangle(0, 0, bitmap.Width, bitmap.Height);
-            BitmapData data = bitmap.LockBits(rect1, ImageLockMode.ReadWrite, PixelFormat.Format24bppRgb);
+            Rectangle rect = new Rectangle(0, 0, bitmap.Width, bitmap.Height);
+            BitmapData data = bitmap.LockBits(rect, ImageLockMode.ReadWrite, PixelFormat.Format24bppRgb);
 
             unsafe
             {
@@ -707,13 +705,13 @@ namespace SView5
             int[] custom = new int[1];
             Color color;
 
-            // Despite the names, the value built here is B<<16 | G<<8 | R, the blue-green-red int
-            // order that CustomColors takes. For example, pure red gives 0x0000FF.
-            int g = (buttonColor.BackColor.ToArgb() >> 16) & 0xff;
-            int r = (buttonColor.BackColor.ToArgb() & 0xff) << 16 | g;
+            // The value built here is B<<16 | G<<8 | R, the blue-green-red int order that
+            // CustomColors takes. For example, pure red gives 0x0000FF.
+            int red = (buttonColor.BackColor.ToArgb() >> 16) & 0xff;
+            int blueRed = (buttonColor.BackColor.ToArgb() & 0xff) << 16 | red;
             color = buttonColor.BackColor;
-            int b = (color.ToArgb() & 0xff00) | r;
-            custom[0] = b;
+            int bgr = (color.ToArgb() & 0xff00) | blueRed;
+            custom[0] = bgr;
             colorDialog.CustomColors = custom;
 
             color = buttonColor.BackColor;
@@ -723,13 +721,11 @@ namespace SView5
             {
                 Color selcolor = colorDialog.Color;
                 // Only the color comes from the dialog; _a keeps the opacity setting.
-                _r = (int)(selcolor.ToArgb() >> 16) & 0xff;
+                _r = (selcolor.ToArgb() >> 16) & 0xff;
 
-                Color color2 = colorDialog.Color;
-                _g = (int)(color2.ToArgb() >> 8) & 0xff;
+                _g = (selcolor.ToArgb() >> 8) & 0xff;
 
-                Color color3 = colorDialog.Color;
-                _b = (int)(color3.ToArgb()) & 0xff;
+                _b = selcolor.ToArgb() & 0xff;
 
                 UpdateButtonColor();
                 UpdatePreview();
@@ -750,9 +746,8 @@ namespace SView5
         {
             Bitmap bitmap;
             SV_GfxBuffer* gfxb;
-            SV_GfxBuffer* gfxb1 = _gfxb;
-            if (gfxb1 != null)
-                gfxb = gfxb1;
+            if (_gfxb != null)
+                gfxb = _gfxb;
             else
                 gfxb = Module1.SV_GetGfxBuffer();
 
@@ -764,8 +759,8 @@ namespace SView5
                 {
                     if (gfxb->bits >= 0 && gfxb->bits <= 8)
                     {
-                        Rectangle rect1 = new Rectangle(0, 0, bitmap.Width, bitmap.Height);
-                        BitmapData bitmapData = bitmap.LockBits(rect1,
+                        Rectangle rect = new Rectangle(0, 0, bitmap.Width, bitmap.Height);
+                        BitmapData bitmapData = bitmap.LockBits(rect,
                             ImageLockMode.ReadWrite, PixelFormat.Format8bppIndexed);
                         if (bitmapData != null)
                         {
@@ -795,8 +790,8 @@ namespace SView5
 
                     if (gfxb->bits == 24)
                     {
-                        Rectangle rect2 = new Rectangle(0, 0, bitmap.Width, bitmap.Height);
-                        BitmapData bitmapData = bitmap.LockBits(rect2,
+                        Rectangle rect = new Rectangle(0, 0, bitmap.Width, bitmap.Height);
+                        BitmapData bitmapData = bitmap.LockBits(rect,
                             ImageLockMode.ReadWrite, PixelFormat.Format24bppRgb);
                         if (bitmapData != null)
                         {
@@ -837,8 +832,8 @@ namespace SView5
 
                     if (gfxb->bits == 48)
                     {
-                        Rectangle rect3 = new Rectangle(0, 0, bitmap.Width, bitmap.Height);
-                        BitmapData bitmapData = bitmap.LockBits(rect3,
+                        Rectangle rect = new Rectangle(0, 0, bitmap.Width, bitmap.Height);
+                        BitmapData bitmapData = bitmap.LockBits(rect,
                             ImageLockMode.ReadWrite, PixelFormat.Format24bppRgb);
                         if (bitmapData != null)
                         {

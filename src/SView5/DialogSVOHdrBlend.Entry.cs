@@ -19,7 +19,7 @@ namespace SView5
 
 			View view = new View(gfxb);
 			this.pictureBoxSource.Image = view._img;
-			((IDisposable)view).Dispose();
+			view.Dispose();
 
 			this.ShowDialog();
 		}
@@ -62,7 +62,7 @@ namespace SView5
 
 			View view = new View(result);
 			this.pictureBoxPreview.Image = view._img;
-			((IDisposable)view).Dispose();
+			view.Dispose();
 			Module1.SVSUP_FreeGfxBuffer(result);
 		}
 	}

@@ -779,7 +779,7 @@ namespace SView5
 
 		{
 
-			sbyte* ptr = null;
+			sbyte* loadname = null;
 
 			// Does nothing until a file has been chosen.
 			if (this.initimg != 0)
@@ -799,15 +799,15 @@ namespace SView5
 				// Cleared before loading, so a failed load never leaves the freed buffer behind.
 				this._refgfxb = null;
 
-				ptr = Module1._stringtochar(this._loadname);
+				loadname = Module1._stringtochar(this._loadname);
 
-				uint num;
+				uint ret;
 
-				if (ptr != null)
+				if (loadname != null)
 
 				{
 
-					num = this.LoadFile(ptr);
+					ret = this.LoadFile(loadname);
 
 				}
 
@@ -816,11 +816,11 @@ namespace SView5
 				{
 
 					// Used as the error code when the name cannot be converted.
-					num = 3u;
+					ret = SVError.SV_ERROR_NAME;
 
 				}
 
-				if (num == 0u)
+				if (ret == 0u)
 
 				{
 
@@ -828,7 +828,7 @@ namespace SView5
 
 					Image image = view._img;
 
-					((IDisposable)view).Dispose();
+					view.Dispose();
 
 					this.pictureBoxReference.Image = image;
 
@@ -840,18 +840,18 @@ namespace SView5
 
 				{
 
-					this.labelStatus.Text = "Error: " + Module1._chartostring(Module1.SVL_GetErrorString(num));
+					this.labelStatus.Text = "Error: " + Module1._chartostring(Module1.SVL_GetErrorString(ret));
 
 					this.pictureBoxReference.Image = null;
 
 				}
 
 				// The converted name is freed on both the success and the error path.
-				if (ptr != null)
+				if (loadname != null)
 
 				{
 
-					Module1._freechar((void*)ptr);
+					Module1._freechar(loadname);
 
 				}
 
@@ -921,9 +921,7 @@ namespace SView5
 
 		{
 
-			decimal value = this.numericGammaOne.Value;
-
-			this._gamma1 = (float)value;
+			this._gamma1 = (float)this.numericGammaOne.Value;
 
 			this.UpdatePreview();
 
@@ -935,9 +933,7 @@ namespace SView5
 
 		{
 
-			decimal value = this.numericGammaTwo.Value;
-
-			this._gamma2 = (float)value;
+			this._gamma2 = (float)this.numericGammaTwo.Value;
 
 			this.UpdatePreview();
 
@@ -950,9 +946,9 @@ namespace SView5
 		{
 
 			// Both check boxes share this handler, so both flags are reread whatever the sender.
-			this._usegamma1 = ((!this.checkBoxApplyGammaOne.Checked) ? 0 : 1);
+			this._usegamma1 = (this.checkBoxApplyGammaOne.Checked ? 1 : 0);
 
-			this._usegamma2 = ((!this.checkBoxApplyGammaTwo.Checked) ? 0 : 1);
+			this._usegamma2 = (this.checkBoxApplyGammaTwo.Checked ? 1 : 0);
 
 			this.UpdatePreview();
 
@@ -965,13 +961,9 @@ namespace SView5
 		{
 
 			// Both weight boxes share this handler, so both weights are reread.
-			decimal value = this.numericWeightOne.Value;
+			this._weight1 = (float)this.numericWeightOne.Value;
 
-			this._weight1 = (float)value;
-
-			decimal value2 = this.numericWeightTwo.Value;
-
-			this._weight2 = (float)value2;
+			this._weight2 = (float)this.numericWeightTwo.Value;
 
 			this.UpdatePreview();
 

@@ -98,7 +98,7 @@ namespace SView5
 				return;
 
 			View view = new View(gfxb, 1, checkBoxAutoCM.Checked ? 1 : 0);
-			((IDisposable)view).Dispose();
+			view.Dispose();
 
 			using (Image img = view._img)
 			{
