@@ -739,16 +739,16 @@ namespace SView5
 
             SV_GfxBuffer* refgfxb;
             uint err;
-            // A failed name conversion is reported as error 3. The error branch then shows the
-            // text SVL_GetErrorString gives for 3.
-            if (c_name != null) { err = LoadFile(c_name); } else { err = 3; }
+            // A failed name conversion is reported as SV_ERROR_NAME. The error branch then shows
+            // the text SVL_GetErrorString gives for it.
+            if (c_name != null) { err = LoadFile(c_name); } else { err = SVError.SV_ERROR_NAME; }
             refgfxb = _refgfxb;
             if ((refgfxb != null) && (err == 0))
             {
-                // The layer is forced to fixed opacity, with both choices locked, when the int at
-                // offset 0 is at most 2 or the 2 bit of the int at offset 812 is clear. Checked is
-                // set after Enabled is cleared, so the user cannot switch back.
-                if ((!((uint)*(int*)((byte*)refgfxb + 0) > 2u)) || ((*(int*)((byte*)refgfxb + 812) & 2) == 0))
+                // The layer is forced to fixed opacity, with both choices locked, when it has at
+                // most 2 channels or its alpha-plane bit (special & 2) is clear. Checked is set
+                // after Enabled is cleared, so the user cannot switch back.
+                if ((!(refgfxb->channels > 2u)) || ((refgfxb->special & 2) == 0))
                 {
                     switch (i)
                     {
@@ -799,10 +799,10 @@ namespace SView5
                     }
                 }
                 refgfxb = _refgfxb;
-                // The layer switches back to source alpha only when the int at offset 16 is above
-                // 8 and the offset 0 and offset 812 tests both pass. This runs after the block
+                // The layer switches back to source alpha only when it has more than 8 bits per
+                // pixel and the channel and alpha-plane tests both pass. This runs after the block
                 // above, so it wins when both apply.
-                if (((uint)*(int*)((byte*)refgfxb + 16) > 8u) && (((uint)*(int*)((byte*)refgfxb + 0) > 2u) && ((*(int*)((byte*)refgfxb + 812) & 2) != 0)))
+                if ((refgfxb->bits > 8u) && ((refgfxb->channels > 2u) && ((refgfxb->special & 2) != 0)))
                 {
                     switch (i)
                     {

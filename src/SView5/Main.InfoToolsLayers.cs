@@ -930,7 +930,7 @@ namespace SView5
 
 				if (s1._exit == 0)
 				{
-					if (DoOperation(s1._result, 20, null) == 0)
+					if (DoOperation(s1._result, SVOperators.SVP_STRIP_ALPHA, null) == 0)
 						Module1.SV_GetGfxBuffer();
 
 					// The result buffer belongs to this caller and is freed whether or not the

@@ -363,11 +363,11 @@ namespace SView5
             {
                 if (!isFinished)
                 {
-                    ((IDisposable)SVAbout).Dispose();
+                    SVAbout.Dispose();
                 }
             }
 
-            ((IDisposable)SVAbout).Dispose();
+            SVAbout.Dispose();
         }
 
         // load into SView5 - thread proc
@@ -584,28 +584,28 @@ namespace SView5
                     source = gfxb;
                 }
 
-                View sissy;
+                View view;
                 if (checkBoxAutoCM.Checked)
                 {
                     // The last View argument is 1 only when auto colour management is on.
-                    sissy = new View(source, 1, 1);
+                    view = new View(source, 1, 1);
                 }
                 else
                 {
-                    sissy = new View(source, 1, 0);
+                    view = new View(source, 1, 0);
                 }
 
-                if (sissy != null)
+                if (view != null)
                 {
-                    Image opi;
-                    opi = sissy._img;
-                    ((IDisposable)sissy).Dispose();
+                    Image img;
+                    img = view._img;
+                    view.Dispose();
                     if (keep != 0)
                     {
                         MemoryStream ms;
                         DataObject ndto;
                         ms = new MemoryStream();
-                        opi.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+                        img.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
                         ndto = new DataObject();
                         ndto.SetData("PNG", true, ms);
                         // The second argument false means the data is not left on the clipboard
@@ -614,7 +614,7 @@ namespace SView5
                     }
                     else
                     {
-                        Clipboard.SetImage(opi);
+                        Clipboard.SetImage(img);
                     }
                 }
                 if (area != null)
@@ -719,12 +719,12 @@ namespace SView5
                                 gfxb = SVL.SV_GetGfxBuffer();
                                 if (gfxb != null)
                                 {
-                                    // Operation 20 is applied only in the keep 0 mode, only to
+                                    // Alpha is stripped only in the keep 0 mode, only to
                                     // images wider than 2 pixels, and only when bit 0x2 of special
                                     // is set.
                                     if (gfxb->svi_width > 2 && (gfxb->special & 0x2) != 0)
                                     {
-                                        DoOperation(gfxb, 20);
+                                        DoOperation(gfxb, SVOperators.SVP_STRIP_ALPHA);
                                     }
                                 }
                             }
@@ -1037,7 +1037,7 @@ namespace SView5
                 // SVL.xc after the operation, whatever the result.
                 config = GetConfigAnyToX(24);
 
-                ret = DoOperation(gfxb, 00, config);
+                ret = DoOperation(gfxb, SVOperators.SVP_ANY_TO_24, config);
 
                 if (config != null)
                 {
@@ -1068,7 +1068,7 @@ namespace SView5
 
                 config = GetConfigAnyToX(48);
 
-                ret = DoOperation(gfxb, 01, config);
+                ret = DoOperation(gfxb, SVOperators.SVP_ANY_TO_48, config);
 
                 if (config != null)
                 {
@@ -1098,7 +1098,7 @@ namespace SView5
 
                 config = GetConfigAnyToX(96);
 
-                ret = DoOperation(gfxb, 63, config);
+                ret = DoOperation(gfxb, SVOperators.SVP_ANY_TO_96, config);
 
                 if (config != null)
                 {
@@ -1155,7 +1155,7 @@ namespace SView5
 
             if (gfxb != null)
             {
-                ret = DoOperation(gfxb, 10);
+                ret = DoOperation(gfxb, SVOperators.SVP_OPTIMIZE_PALETTE);
             }
             else
             {
@@ -1218,7 +1218,7 @@ namespace SView5
 
             if (gfxb != null)
             {
-                ret = DoOperation(gfxb, 3);
+                ret = DoOperation(gfxb, SVOperators.SVP_BLUR);
             }
             else
             {
@@ -1246,7 +1246,7 @@ namespace SView5
 
             if (gfxb != null)
             {
-                ret = DoOperation(gfxb, 42);
+                ret = DoOperation(gfxb, SVOperators.SVP_OIL_PAINT);
             }
             else
             {
@@ -1274,7 +1274,7 @@ namespace SView5
 
             if (gfxb != null)
             {
-                ret = DoOperation(gfxb, 43);
+                ret = DoOperation(gfxb, SVOperators.SVP_DIGI_PAINT);
             }
             else
             {
@@ -1302,7 +1302,7 @@ namespace SView5
 
             if (gfxb != null)
             {
-                ret = DoOperation(gfxb, 2);
+                ret = DoOperation(gfxb, SVOperators.SVP_AUTO_BORDER);
             }
             else
             {
