@@ -48,7 +48,7 @@ namespace SView5
         private unsafe SV_GfxBuffer* _gfxb;
         private unsafe SV_GfxBuffer* _refgfxb;
         /// <summary>
-        /// The form owns this until OK moves it to _result. Otherwise abp frees it.
+        /// The form owns this until OK moves it to _result. Otherwise DisposeResources frees it.
         /// </summary>
         private unsafe SV_GfxBuffer* _dest;
 
@@ -118,10 +118,10 @@ namespace SView5
 	    }
 
         //********************************************************************************
-        // DialogLayerMerge : abp
+        // DialogLayerMerge : DisposeResources
         //********************************************************************************
 
-        unsafe private void abp()
+        unsafe private void DisposeResources()
         {
             // _dest is freed only if it was not handed over on OK, because buttonOK_Click nulls
             // it. Nulling it afterwards keeps a second call from freeing it twice.
@@ -921,57 +921,49 @@ namespace SView5
                     case 0:
                         if (checkBoxUserAlpha0 == cb)
                         {
-                            byte b; if (onoff == off) { b = 0; } else { b = 1; }
-                            checkBoxSourceAlpha0.Checked = (b == 0) ? false : true;
+                            checkBoxSourceAlpha0.Checked = onoff != off;
                         }
                         break;
                     case 1:
                         if (checkBoxUserAlpha1 == cb)
                         {
-                            byte b; if (onoff == off) { b = 0; } else { b = 1; }
-                            checkBoxSourceAlpha1.Checked = (b == 0) ? false : true;
+                            checkBoxSourceAlpha1.Checked = onoff != off;
                         }
                         break;
                     case 2:
                         if (checkBoxUserAlpha2 == cb)
                         {
-                            byte b; if (onoff == off) { b = 0; } else { b = 1; }
-                            checkBoxSourceAlpha2.Checked = (b == 0) ? false : true;
+                            checkBoxSourceAlpha2.Checked = onoff != off;
                         }
                         break;
                     case 3:
                         if (checkBoxUserAlpha3 == cb)
                         {
-                            byte b; if (onoff == off) { b = 0; } else { b = 1; }
-                            checkBoxSourceAlpha3.Checked = (b == 0) ? false : true;
+                            checkBoxSourceAlpha3.Checked = onoff != off;
                         }
                         break;
                     case 4:
                         if (checkBoxUserAlpha4 == cb)
                         {
-                            byte b; if (onoff == off) { b = 0; } else { b = 1; }
-                            checkBoxSourceAlpha4.Checked = (b == 0) ? false : true;
+                            checkBoxSourceAlpha4.Checked = onoff != off;
                         }
                         break;
                     case 5:
                         if (checkBoxUserAlpha5 == cb)
                         {
-                            byte b; if (onoff == off) { b = 0; } else { b = 1; }
-                            checkBoxSourceAlpha5.Checked = (b == 0) ? false : true;
+                            checkBoxSourceAlpha5.Checked = onoff != off;
                         }
                         break;
                     case 6:
                         if (checkBoxUserAlpha6 == cb)
                         {
-                            byte b; if (onoff == off) { b = 0; } else { b = 1; }
-                            checkBoxSourceAlpha6.Checked = (b == 0) ? false : true;
+                            checkBoxSourceAlpha6.Checked = onoff != off;
                         }
                         break;
                     case 7:
                         if (checkBoxUserAlpha7 == cb)
                         {
-                            byte b; if (onoff == off) { b = 0; } else { b = 1; }
-                            checkBoxSourceAlpha7.Checked = (b == 0) ? false : true;
+                            checkBoxSourceAlpha7.Checked = onoff != off;
                         }
                         break;
                 }
@@ -1003,57 +995,49 @@ namespace SView5
                     case 0:
                         if (checkBoxSourceAlpha0 == cb)
                         {
-                            byte b; if (onoff == off) { b = 0; } else { b = 1; }
-                            checkBoxUserAlpha0.Checked = (b == 0) ? false : true;
+                            checkBoxUserAlpha0.Checked = onoff != off;
                         }
                         break;
                     case 1:
                         if (checkBoxSourceAlpha1 == cb)
                         {
-                            byte b; if (onoff == off) { b = 0; } else { b = 1; }
-                            checkBoxUserAlpha1.Checked = (b == 0) ? false : true;
+                            checkBoxUserAlpha1.Checked = onoff != off;
                         }
                         break;
                     case 2:
                         if (checkBoxSourceAlpha2 == cb)
                         {
-                            byte b; if (onoff == off) { b = 0; } else { b = 1; }
-                            checkBoxUserAlpha2.Checked = (b == 0) ? false : true;
+                            checkBoxUserAlpha2.Checked = onoff != off;
                         }
                         break;
                     case 3:
                         if (checkBoxSourceAlpha3 == cb)
                         {
-                            byte b; if (onoff == off) { b = 0; } else { b = 1; }
-                            checkBoxUserAlpha3.Checked = (b == 0) ? false : true;
+                            checkBoxUserAlpha3.Checked = onoff != off;
                         }
                         break;
                     case 4:
                         if (checkBoxSourceAlpha4 == cb)
                         {
-                            byte b; if (onoff == off) { b = 0; } else { b = 1; }
-                            checkBoxUserAlpha4.Checked = (b == 0) ? false : true;
+                            checkBoxUserAlpha4.Checked = onoff != off;
                         }
                         break;
                     case 5:
                         if (checkBoxSourceAlpha5 == cb)
                         {
-                            byte b; if (onoff == off) { b = 0; } else { b = 1; }
-                            checkBoxUserAlpha5.Checked = (b == 0) ? false : true;
+                            checkBoxUserAlpha5.Checked = onoff != off;
                         }
                         break;
                     case 6:
                         if (checkBoxSourceAlpha6 == cb)
                         {
-                            byte b; if (onoff == off) { b = 0; } else { b = 1; }
-                            checkBoxUserAlpha6.Checked = (b == 0) ? false : true;
+                            checkBoxUserAlpha6.Checked = onoff != off;
                         }
                         break;
                     case 7:
                         if (checkBoxSourceAlpha7 == cb)
                         {
-                            byte b; if (onoff == off) { b = 0; } else { b = 1; }
-                            checkBoxUserAlpha7.Checked = (b == 0) ? false : true;
+                            checkBoxUserAlpha7.Checked = onoff != off;
                         }
                         break;
                 }
@@ -1071,7 +1055,7 @@ namespace SView5
             UpdatePreview();
 
             // The merged buffer is handed to the caller through _result. _dest is cleared right
-            // after, so abp does not free a buffer the caller now owns.
+            // after, so DisposeResources does not free a buffer the caller now owns.
             _result = _dest;
             _dest = null;
             // 0 marks confirmation. Callers read _exit after the form closes.
@@ -1102,7 +1086,7 @@ namespace SView5
 	                // The finally block runs base.Dispose even if freeing the native buffer
 	                // throws. The attribute also lets corrupted state exceptions reach this
 	                // handler.
-	                try { this.abp(); } finally { base.Dispose(true); }
+	                try { this.DisposeResources(); } finally { base.Dispose(true); }
 	            }
 	            else
 	            {
