@@ -1161,7 +1161,7 @@ namespace SView5
             {
                 // With no image, code 9 is reported through the same error path as a failed
                 // operation.
-                ret = 9;
+                ret = SVError.SV_ERROR_NO_IMAGE_LOADED;
                 goto errOPT;
             }
 
@@ -1222,7 +1222,7 @@ namespace SView5
             }
             else
             {
-                ret = 9;
+                ret = SVError.SV_ERROR_NO_IMAGE_LOADED;
                 goto errDIR;
             }
             if (ret == 0)
@@ -1250,7 +1250,7 @@ namespace SView5
             }
             else
             {
-                ret = 9;
+                ret = SVError.SV_ERROR_NO_IMAGE_LOADED;
                 goto errDIR;
             }
             if (ret == 0)
@@ -1278,7 +1278,7 @@ namespace SView5
             }
             else
             {
-                ret = 9;
+                ret = SVError.SV_ERROR_NO_IMAGE_LOADED;
                 goto errDIR;
             }
             if (ret == 0)
@@ -1306,7 +1306,7 @@ namespace SView5
             }
             else
             {
-                ret = 9;
+                ret = SVError.SV_ERROR_NO_IMAGE_LOADED;
                 goto errDIR;
             }
             if (ret == 0)
