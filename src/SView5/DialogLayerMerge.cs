@@ -900,8 +900,6 @@ namespace SView5
 
 	    private void checkBoxUserAlpha_CheckedChanged(object sender, EventArgs e)
 	    {
-            int on = 1, off = 0;
-
             if (initimg == 0) { return; }
             // initimg is cleared while the partner box is changed. The partner's CheckedChanged
             // returns early, so the two handlers do not bounce between each other. initimg is
@@ -911,7 +909,6 @@ namespace SView5
             CheckBox cb = (CheckBox)sender;
             // Checking fixed opacity clears "Alpha from Source" and unchecking it sets it again,
             // so exactly one of the pair stays checked.
-            int onoff; if (cb.Checked == true) { onoff = off; } else { onoff = on; }
             // Only the pair whose fixed opacity box raised the event is changed. The other seven
             // are left alone.
             for (int i = 0; i < 8; i++)
@@ -921,49 +918,49 @@ namespace SView5
                     case 0:
                         if (checkBoxUserAlpha0 == cb)
                         {
-                            checkBoxSourceAlpha0.Checked = onoff != off;
+                            checkBoxSourceAlpha0.Checked = !cb.Checked;
                         }
                         break;
                     case 1:
                         if (checkBoxUserAlpha1 == cb)
                         {
-                            checkBoxSourceAlpha1.Checked = onoff != off;
+                            checkBoxSourceAlpha1.Checked = !cb.Checked;
                         }
                         break;
                     case 2:
                         if (checkBoxUserAlpha2 == cb)
                         {
-                            checkBoxSourceAlpha2.Checked = onoff != off;
+                            checkBoxSourceAlpha2.Checked = !cb.Checked;
                         }
                         break;
                     case 3:
                         if (checkBoxUserAlpha3 == cb)
                         {
-                            checkBoxSourceAlpha3.Checked = onoff != off;
+                            checkBoxSourceAlpha3.Checked = !cb.Checked;
                         }
                         break;
                     case 4:
                         if (checkBoxUserAlpha4 == cb)
                         {
-                            checkBoxSourceAlpha4.Checked = onoff != off;
+                            checkBoxSourceAlpha4.Checked = !cb.Checked;
                         }
                         break;
                     case 5:
                         if (checkBoxUserAlpha5 == cb)
                         {
-                            checkBoxSourceAlpha5.Checked = onoff != off;
+                            checkBoxSourceAlpha5.Checked = !cb.Checked;
                         }
                         break;
                     case 6:
                         if (checkBoxUserAlpha6 == cb)
                         {
-                            checkBoxSourceAlpha6.Checked = onoff != off;
+                            checkBoxSourceAlpha6.Checked = !cb.Checked;
                         }
                         break;
                     case 7:
                         if (checkBoxUserAlpha7 == cb)
                         {
-                            checkBoxSourceAlpha7.Checked = onoff != off;
+                            checkBoxSourceAlpha7.Checked = !cb.Checked;
                         }
                         break;
                 }
@@ -975,8 +972,6 @@ namespace SView5
 
 	    private void checkBoxSourceAlpha_CheckedChanged(object sender, EventArgs e)
 	    {
-            int on = 1, off = 0;
-
             if (initimg == 0) { return; }
             // initimg is cleared while the partner box is changed. That assignment raises the
             // partner's CheckedChanged, which then returns at its own initimg test instead of
@@ -986,7 +981,6 @@ namespace SView5
             CheckBox cb = (CheckBox)sender;
             // This mirrors the fixed opacity handler: checking source alpha clears fixed opacity
             // and unchecking it sets it.
-            int onoff; if (cb.Checked == true) { onoff = off; } else { onoff = on; }
             // Only the pair whose source alpha box raised the event is changed.
             for (int i = 0; i < 8; i++)
             {
@@ -995,49 +989,49 @@ namespace SView5
                     case 0:
                         if (checkBoxSourceAlpha0 == cb)
                         {
-                            checkBoxUserAlpha0.Checked = onoff != off;
+                            checkBoxUserAlpha0.Checked = !cb.Checked;
                         }
                         break;
                     case 1:
                         if (checkBoxSourceAlpha1 == cb)
                         {
-                            checkBoxUserAlpha1.Checked = onoff != off;
+                            checkBoxUserAlpha1.Checked = !cb.Checked;
                         }
                         break;
                     case 2:
                         if (checkBoxSourceAlpha2 == cb)
                         {
-                            checkBoxUserAlpha2.Checked = onoff != off;
+                            checkBoxUserAlpha2.Checked = !cb.Checked;
                         }
                         break;
                     case 3:
                         if (checkBoxSourceAlpha3 == cb)
                         {
-                            checkBoxUserAlpha3.Checked = onoff != off;
+                            checkBoxUserAlpha3.Checked = !cb.Checked;
                         }
                         break;
                     case 4:
                         if (checkBoxSourceAlpha4 == cb)
                         {
-                            checkBoxUserAlpha4.Checked = onoff != off;
+                            checkBoxUserAlpha4.Checked = !cb.Checked;
                         }
                         break;
                     case 5:
                         if (checkBoxSourceAlpha5 == cb)
                         {
-                            checkBoxUserAlpha5.Checked = onoff != off;
+                            checkBoxUserAlpha5.Checked = !cb.Checked;
                         }
                         break;
                     case 6:
                         if (checkBoxSourceAlpha6 == cb)
                         {
-                            checkBoxUserAlpha6.Checked = onoff != off;
+                            checkBoxUserAlpha6.Checked = !cb.Checked;
                         }
                         break;
                     case 7:
                         if (checkBoxSourceAlpha7 == cb)
                         {
-                            checkBoxUserAlpha7.Checked = onoff != off;
+                            checkBoxUserAlpha7.Checked = !cb.Checked;
                         }
                         break;
                 }
